@@ -1,0 +1,9 @@
+using System;
+
+namespace ColoredRowTestApp
+{
+	/// <summary>
+	/// ref lets a handler change or replace the arguments in place.
+	/// </summary>
+	public delegate void LinkCellPaint(Object o, ref FormatEventArgs e);
+}
