@@ -136,6 +136,16 @@ namespace ColoredRowTestApp
 			this.ofd.RestoreDirectory = true ;
 		}
 
+		/// <summary>
+		/// GoodGUI 1.4's form: the third row holds the txt Directory instead of Goodinfo.cfg, so
+		/// save() writes it under that key and its "...." button picks a folder.
+		/// </summary>
+		public Config(SortedList romDir, SortedList fileName, SortedList sysName, string goodExeDir, string sameAsRomDir, string checkVer, bool loadSum, string txtDir)
+			: this(romDir, fileName, sysName, goodExeDir, txtDir, sameAsRomDir, checkVer, loadSum.ToString())
+		{
+			this.cfgLabel.Text = "txt Directory";
+		}
+
 		#region Windows Form Designer generated code
 		/// <summary>
 		/// Required method for Designer support - do not modify
@@ -376,6 +386,15 @@ namespace ColoredRowTestApp
 		
 		private void cfgButton_Click(object sender, System.EventArgs e)
 		{
+			if (this.cfgLabel.Text == "txt Directory")
+			{
+				fb.Description="Select your txt directory";
+				if (fb.ShowDialog() == DialogResult.OK)
+				{
+					this.cfgTxt.Text=fb.SelectedPath;
+				}
+				return;
+			}
 			ofd.Multiselect = false;
 			if (ofd.ShowDialog()==DialogResult.OK)
 			{

@@ -5,5 +5,5 @@ namespace ColoredRowTestApp
 	/// <summary>
 	/// ref lets a handler change or replace the arguments in place.
 	/// </summary>
-	public delegate void LinkCellPaint(Object o, ref FormatEventArgs e);
+	public delegate void CellPaint(Object o, ref FormatEventArgs e);
 }

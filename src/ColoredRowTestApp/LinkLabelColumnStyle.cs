@@ -10,13 +10,13 @@ namespace ColoredRowTestApp
 
 	//This class holds the formatting arguments for a link cell:
 	//its row number, background brush and strike-through flag.
-	public class LinkFormatEventArgs: EventArgs
+	public class FormatEventArgs: EventArgs
 	{
 		public int RowNum;
 		public Brush BackBrush;
 		public bool strikeThrough = false;
 		
-		public LinkFormatEventArgs(int Rownum)
+		public FormatEventArgs(int Rownum)
 		{
 			this.RowNum = Rownum;
 			// Old lace is the default, so a caller that sets nothing gets the colour Paint uses

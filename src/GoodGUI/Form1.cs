@@ -12,6 +12,7 @@ using System.Threading;
 using System.Net;
 using System.Text;
 using System.Data;
+using ColoredRowTestApp;
 
 namespace GoodGUI
 {
@@ -515,21 +516,21 @@ namespace GoodGUI
 			myTable = new DataTable("table");
 
 			this.formattedTextBoxColumn1.PaintHandle += 
-				new GoodGUI.CellPaint(this.PaintHandler);
+				new CellPaint(this.PaintHandler);
 			this.formattedTextBoxColumn2.PaintHandle += 
-				new GoodGUI.CellPaint(this.PaintHandler);
+				new CellPaint(this.PaintHandler);
 			this.formattedTextBoxColumn3.PaintHandle += 
-				new GoodGUI.CellPaint(this.PaintHandler);
+				new CellPaint(this.PaintHandler);
 			this.formattedTextBoxColumn4.PaintHandle += 
-				new GoodGUI.CellPaint(this.PaintHandler);
+				new CellPaint(this.PaintHandler);
 			this.formattedTextBoxColumn5.PaintHandle += 
-				new GoodGUI.CellPaint(this.PaintHandler);
+				new CellPaint(this.PaintHandler);
 			this.formattedTextBoxColumn6.PaintHandle += 
-				new GoodGUI.CellPaint(this.PaintHandler);
+				new CellPaint(this.PaintHandler);
 			this.formattedTextBoxColumn7.PaintHandle += 
-				new GoodGUI.CellPaint(this.PaintHandler);
+				new CellPaint(this.PaintHandler);
 			this.formattedTextBoxColumn8.PaintHandle += 
-				new GoodGUI.CellPaint(this.PaintHandler);
+				new CellPaint(this.PaintHandler);
 
 			myTable.Columns.Add(col1);
 			myTable.Columns.Add(col2);
@@ -663,14 +664,14 @@ namespace GoodGUI
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.customDataGrid1 = new CustomDataGrid();
 			this.customStylesCollection1 = new CustomStylesCollection();
-			this.formattedTextBoxColumn1 = new GoodGUI.FormattedTextBoxColumn();
-			this.formattedTextBoxColumn2 = new GoodGUI.FormattedTextBoxColumn();
-			this.formattedTextBoxColumn3 = new GoodGUI.FormattedTextBoxColumn();
-			this.formattedTextBoxColumn4 = new GoodGUI.FormattedTextBoxColumn();
-			this.formattedTextBoxColumn5 = new GoodGUI.FormattedTextBoxColumn();
-			this.formattedTextBoxColumn6 = new GoodGUI.FormattedTextBoxColumn();
-			this.formattedTextBoxColumn7 = new GoodGUI.FormattedTextBoxColumn();
-			this.formattedTextBoxColumn8 = new GoodGUI.FormattedTextBoxColumn();
+			this.formattedTextBoxColumn1 = new FormattedTextBoxColumn();
+			this.formattedTextBoxColumn2 = new FormattedTextBoxColumn();
+			this.formattedTextBoxColumn3 = new FormattedTextBoxColumn();
+			this.formattedTextBoxColumn4 = new FormattedTextBoxColumn();
+			this.formattedTextBoxColumn5 = new FormattedTextBoxColumn();
+			this.formattedTextBoxColumn6 = new FormattedTextBoxColumn();
+			this.formattedTextBoxColumn7 = new FormattedTextBoxColumn();
+			this.formattedTextBoxColumn8 = new FormattedTextBoxColumn();
 			this.panel1.SuspendLayout();
 			this.panel8.SuspendLayout();
 			this.panel2.SuspendLayout();
