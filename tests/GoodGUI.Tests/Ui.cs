@@ -31,6 +31,10 @@ namespace GoodGUI.Tests
 
 		public Ui(Func<Form> create)
 		{
+			// A message box shown on a pool thread leaves Windows Forms' synchronization context
+			// on that thread, and Mono's HttpWebRequest.GetResponse, run there later by an update
+			// check, then waits for a message loop that never comes.
+			WindowsFormsSynchronizationContext.AutoInstall = false;
 			Environment.CurrentDirectory = Dir;
 			watcher = new Thread(Watch) { IsBackground = true };
 			watcher.Start();
@@ -131,6 +135,28 @@ namespace GoodGUI.Tests
 		public void WaitSaid(string part, int seconds = 20)
 		{
 			Assert.True(WaitFor(() => SaidSomething(part), seconds), "no message with \"" + part + "\"; said: " + string.Join(" / ", Said));
+		}
+
+		/// <summary>Waits for a top-level window whose title matches the pattern (the viewer
+		/// stand-in titles itself with its argument), then closes it.</summary>
+		public static void Window(string pattern)
+		{
+			bool found = WaitFor(() => Xdo("search --name \"" + pattern + "\"") != "");
+			Assert.True(found, "no window " + pattern + " among: " + Xdo("search --name . getwindowname %@").Replace("\n", " / "));
+			Xdo("search --name \"" + pattern + "\" windowkill %@");
+		}
+
+		public static string Xdo(string args)
+		{
+			var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true });
+			string o = p.StandardOutput.ReadToEnd();
+			p.WaitForExit();
+			return o.Trim();
+		}
+
+		public void Select(string system)
+		{
+			Do(() => { var c = Field<ComboBox>(Form, "comboBox1"); c.SelectedIndex = c.FindString(system); });
 		}
 
 		public static T Field<T>(object o, string name)
