@@ -38,6 +38,34 @@ namespace GoodGUI.Tests
 			File.WriteAllLines(Path.Combine(Ui.Dir, "GoodGUI.ini"), l);
 		}
 
+		static string Sha1(byte[] b)
+		{
+			using (var sha = System.Security.Cryptography.SHA1.Create())
+				return BitConverter.ToString(sha.ComputeHash(b)).Replace("-", "").ToLowerInvariant();
+		}
+
+		/// <summary>The Good tool stand-in of a system (copied from stubs/ready's tools folder)
+		/// with its dat and Goodinfo.cfg in toolDir, and in romDir (when not null) images: two
+		/// known, a duplicate of the first, an unknown one, and for NES an image whose header
+		/// bytes 7 to 15 are dirty and that is known only once cleaned.</summary>
+		public static void Tool(string toolDir, string tag, string romDir)
+		{
+			File.Copy(Path.Combine(Environment.GetEnvironmentVariable("GOODGUI_RUN"), "tools", "Good" + tag + ".exe"), Path.Combine(toolDir, "Good" + tag + ".exe"), true);
+			byte[] dirty = new byte[32];
+			dirty[0] = (byte)'N'; dirty[9] = 7;
+			byte[] clean = (byte[])dirty.Clone();
+			clean[9] = 0;
+			File.WriteAllLines(Path.Combine(toolDir, "Good" + tag + ".dat"), new[] { "v1.00",
+				Sha1(new byte[] { 1 }) + " Alpha (U)", Sha1(new byte[] { 2 }) + " Beta (J)", Sha1(new byte[] { 3 }) + " Gamma (E)", Sha1(clean) + " Delta (U)" });
+			File.WriteAllLines(Path.Combine(toolDir, "Goodinfo.cfg"), new[] { "[" + tag + "]", "ext=." + tag.ToLower(), "(U)=USA", "(J)=Japan" });
+			if (romDir == null) return;
+			File.WriteAllBytes(Path.Combine(romDir, "a.bin"), new byte[] { 1 });
+			File.WriteAllBytes(Path.Combine(romDir, "b.bin"), new byte[] { 2 });
+			File.WriteAllBytes(Path.Combine(romDir, "c.bin"), new byte[] { 1 });
+			File.WriteAllBytes(Path.Combine(romDir, "z.bin"), new byte[] { 9 });
+			if (tag == "NES") File.WriteAllBytes(Path.Combine(romDir, "d.nes"), dirty);
+		}
+
 		public static void Lists(string dir, string tag, int have, int miss, int total)
 		{
 			File.WriteAllText(Path.Combine(dir, tag + "Have.txt"), " You have " + have + " of " + total + " known " + tag + " (v1.00)\r\n\r\n");
