@@ -1976,7 +1976,7 @@ namespace GoodGUI
 						// prefixing a number on name clashes, reruns rename, and merges the
 						// NESDupes output into NESRen while an older NESDupes folder is kept
 						// aside.
-						if(myProcessStartInfo.Arguments.StartsWith("fixnes") && convertRB.Text == "fixnes Script" == true)
+						if(myProcessStartInfo.Arguments.TrimStart().StartsWith("fixnes") && convertRB.Text == "fixnes Script" == true)
 						{
 							Directory.CreateDirectory(getRomDir(tempStr[0]) + "\\NESNew");
 							string[] newNes = Directory.GetFiles(getRomDir(tempStr[0]),"*.new.nes");
