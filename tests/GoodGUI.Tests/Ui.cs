@@ -97,12 +97,18 @@ namespace GoodGUI.Tests
 		/// <summary>Runs a on the window's thread and waits for it.</summary>
 		public void Do(Action a)
 		{
-			Form.Invoke((MethodInvoker)(() => a()));
+			On(Form, () => { a(); return 0; });
 		}
 
 		public T Get<T>(Func<T> f)
 		{
-			return (T)Form.Invoke(f);
+			return On(Form, f);
+		}
+
+		/// <summary>Runs f on the thread of the window c and waits for it.</summary>
+		public static T On<T>(Control c, Func<T> f)
+		{
+			return (T)c.Invoke(f);
 		}
 
 		public T Field<T>(string name)
@@ -180,9 +186,16 @@ namespace GoodGUI.Tests
 
 		public void Dispose()
 		{
+			lock (Dialogs)
+			{
+				foreach (Form f in Dialogs)
+				{
+					try { f.BeginInvoke((MethodInvoker)(() => f.Close())); } catch (Exception) { }
+				}
+			}
 			if (!Ended && Form != null)
 			{
-				try { Form.Invoke((MethodInvoker)(() => Application.ExitThread())); } catch (Exception) { }
+				try { Form.BeginInvoke((MethodInvoker)(() => Application.ExitThread())); } catch (Exception) { }
 			}
 			thread.Join(TimeSpan.FromSeconds(10));
 			stop = true;
