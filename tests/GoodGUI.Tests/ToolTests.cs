@@ -116,6 +116,11 @@ namespace GoodGUI.Tests
 			Snes(out snes);
 			using (var ui = Start(v14, "", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
 			{
+				if (!v14)
+				{
+					ui.Click("menuItem6");
+					Assert.True(Ui.WaitFor(() => Output(ui).Contains("SNESMiss.txt Not Found\r\nSNESHave.txt Not Found")), Output(ui));
+				}
 				ui.Do(() => C<RadioButton>(ui, "listRB").Checked = true);
 				ui.Click("button1");
 				ui.WaitSaid("No System Selected");
