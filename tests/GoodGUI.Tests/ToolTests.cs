@@ -79,7 +79,7 @@ namespace GoodGUI.Tests
 			using (var ui = Start(true, "", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }, new[] { "NES", "Nintendo", nes, "GoodNES.exe" }))
 			{
 				var right = new[] { "changesRB_MouseDown changesRB changes-", "changesnewRB_MouseDown changesnewRB changesnew-", "listRB_MouseDown listRB listd", "scanRB_MouseDown scanRB scand", "scannewRB_MouseDown scannewRB scannewd" };
-				foreach (string r in right.Select(x => x).ToArray())
+				foreach (string r in right)
 				{
 					string[] p = r.Split(' ');
 					RightClick(ui, p[0], p[1]);
