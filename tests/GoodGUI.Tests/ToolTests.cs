@@ -136,6 +136,44 @@ namespace GoodGUI.Tests
 			}
 		}
 
+		/// <summary>1.4's Stop kills the tool it started. 0.9's kills the processes named after the
+		/// tool, and under Mono the tool's process goes by the runtime's path, so there the test
+		/// lets the tool end itself.</summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void StopEndsTheRunningTool(bool v14)
+		{
+			string snes;
+			Snes(out snes);
+			// The last image is a named pipe: reading it, the tool waits until it is stopped.
+			string pipe = Path.Combine(snes, "zz.bin");
+			System.Diagnostics.Process.Start("mkfifo", "\"" + pipe + "\"").WaitForExit();
+			Func<bool> toolRuns = () => Directory.GetDirectories("/proc").Any(d =>
+			{
+				try { return File.ReadAllText(Path.Combine(d, "cmdline")).Contains(snes); }
+				catch (Exception) { return false; }
+			});
+			using (var ui = Start(v14, "", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
+			{
+				ui.Select("[SNES]");
+				ui.Do(() => C<RadioButton>(ui, "renameRB").Checked = true);
+				ui.Click("button1");
+				Assert.True(Ui.WaitFor(() => File.Exists(Path.Combine(snes, "SNESDupes", "Alpha (U).snes"))));
+				Assert.True(toolRuns());
+				// 0.9's bar: 3 of the 8 files the folder held at the start have been renamed away.
+				if (!v14)
+					Assert.True(Ui.WaitFor(() => ui.Get(() => C<ProgressBar>(ui, "progressBar1").Value == 3 && C<Label>(ui, "label1").Text == "Progress 37.5%")), ui.Get(() => C<Label>(ui, "label1").Text));
+				ui.Click("button1");
+				ui.WaitSaid("GoodSNES.exe Stopped Successfully");
+				Assert.True(Ui.WaitFor(() => ui.Get(() => C<Button>(ui, "button1").Text) == "Go"));
+				if (v14)
+					Assert.True(Ui.WaitFor(() => !toolRuns()));
+				else
+					File.WriteAllText(pipe, "");
+			}
+		}
+
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]

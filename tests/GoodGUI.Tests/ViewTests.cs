@@ -68,6 +68,19 @@ namespace GoodGUI.Tests
 			}
 		}
 
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void HelpOpensTheReadMeInTheViewer(bool v14)
+		{
+			Setup.Ini("", true, v14 ? null : "", false, v14 ? "" : null);
+			using (var ui = new Ui(() => v14 ? (Form)new GoodGUI.Form1() : new ColoredRowTestApp.Form1()))
+			{
+				ui.Click(v14 ? "HelpFileOpen" : "menuItem17");
+				Ui.Window("^" + Path.Combine(Ui.Dir, "ReadMe.doc") + "$");
+			}
+		}
+
 		static void Version(string text)
 		{
 			File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("GOODGUI_RUN"), "updates", "version.txt"), text);
@@ -91,11 +104,12 @@ namespace GoodGUI.Tests
 			Setup.Ini("", true, null, false, "");
 			using (var ui = new Ui(() => new GoodGUI.Form1()))
 			{
-				ui.OnDialog = f => f.Close();
+				ui.OnDialog = f => { Ui.Call(f, "linkLabel1_LinkClicked", f, null); f.Close(); };
 				Version("1.5S");
 				ui.Click("UpdateCheck");
 				Assert.True(Ui.WaitFor(() => ui.Dialogs.Count == 1, 60), string.Join("/", ui.Said) + " windows: " + Ui.Xdo("search --name . getwindowname %@"));
 				Assert.Equal("GoodGUI version 1.5 is available at", Ui.Field<Label>(ui.Dialogs[0], "label1").Text);
+				Ui.Window("^http://updates.example/GoodGUI.rar$");
 				Version("1.4S");
 				ui.Click("UpdateCheck");
 				ui.WaitSaid("Your GoodGUI is up to date.");
