@@ -192,5 +192,27 @@ namespace GoodGUI.Tests
 				Assert.True(File.Exists(Path.Combine(snes, "Alpha (U).snes")) && File.Exists(Path.Combine(snes, "Beta (J).snes")));
 			}
 		}
+
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void StopMoveLeavesTheRestInRen(bool v14)
+		{
+			string snes;
+			Snes(out snes);
+			// Enough files that the move is still going when Stop Move is clicked.
+			string ren = Setup.Sub(snes, "SNESRen", Enumerable.Range(0, v14 ? 5000 : 1000).Select(i => i + ".snes").ToArray());
+			using (var ui = Start(v14, "", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
+			{
+				ui.Select("[SNES]");
+				ui.Click(v14 ? "RenToRoot" : "menuItem2");
+				Assert.True(Ui.WaitFor(() => ui.Get(() => C<Button>(ui, "button1").Text) == "Stop Move"));
+				ui.Click("button1");
+				Assert.True(Ui.WaitFor(() => ui.Get(() => C<Button>(ui, "button1").Text) == "Go", 60));
+				if (v14)
+					ui.WaitSaid("Move successfully stopped");
+				Assert.NotEmpty(Directory.GetFiles(ren));
+			}
+		}
 	}
 }
