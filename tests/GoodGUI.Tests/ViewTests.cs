@@ -86,15 +86,20 @@ namespace GoodGUI.Tests
 			File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("GOODGUI_RUN"), "updates", "version.txt"), text);
 		}
 
-		[Fact]
-		public void Start09WithCheckVersionSaysANewerOneIsAvailable()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void StartWithCheckVersionSaysANewerOneIsAvailable(bool v14)
 		{
 			Version("1.5S");
-			Setup.Ini("", true, "", false, null);
+			Setup.Ini("", true, v14 ? null : "", false, v14 ? "" : null);
 			File.WriteAllText(Path.Combine(Ui.Dir, "GoodGUI.ini"), File.ReadAllText(Path.Combine(Ui.Dir, "GoodGUI.ini")).Replace("Check Version At Startup=False", "Check Version At Startup=True"));
-			using (var ui = new Ui(() => new ColoredRowTestApp.Form1()))
+			using (var ui = new Ui(() => v14 ? (Form)new GoodGUI.Form1() : new ColoredRowTestApp.Form1()))
 			{
-				ui.WaitSaid("GoodGUI Version 1.5 now available");
+				if (v14)
+					Assert.True(Ui.WaitFor(() => ui.Dialogs.Count == 1 && Ui.Field<Label>(ui.Dialogs[0], "label1").Text == "GoodGUI version 1.5 is available at", 60));
+				else
+					ui.WaitSaid("GoodGUI Version 1.5 now available");
 			}
 		}
 
