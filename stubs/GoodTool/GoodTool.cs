@@ -2,11 +2,14 @@
 // Its tag is its file name less "Good" and ".exe". Beside its exe it reads Good<TAG>.dat (first
 // line the version, then "<sha1> <name>" a known image) and Goodinfo.cfg (section [TAG], or the
 // one "config X" names: "ext=.smc" and "tag=folder" lines such as "(U)=USA"). It works on the
-// files of its current folder and prints a line for each thing it does.
+// files of its current folder and prints a line for each thing it does. Its process carries its
+// file's name, as the real tool's does (see RunUnderOwnName).
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 
 namespace GoodTool
@@ -21,12 +24,55 @@ namespace GoodTool
 		static readonly Dictionary<string, string> db = new Dictionary<string, string>();
 		static bool useDb = true;
 
+		[DllImport("libc")]
+		static extern int readlink(string path, byte[] buf, int size);
+
+		[DllImport("libc")]
+		static extern int prctl(int option, IntPtr arg2);
+
+		const int PR_SET_PDEATHSIG = 1, SIGKILL = 9;
+
+		/// <summary>A real tool's process is named after its file, and 0.9's Stop finds it by that
+		/// name. Under Mono this one goes by the runtime's name, and a program names the processes
+		/// it started by their full path; so the tool runs again in a child, under a copy of the
+		/// runtime named after its file (kept in TEMP\goodtool), that dies with this process:
+		/// killing either ends the tool. Returns the child's exit code, or null in that child
+		/// (and where there is no /proc).</summary>
+		static int? RunUnderOwnName(string exe, string[] args)
+		{
+			string name = Path.GetFileNameWithoutExtension(exe);
+			byte[] link = new byte[4096];
+			int n = File.Exists("/proc/self/exe") ? readlink("/proc/self/exe", link, link.Length) : -1;
+			if (n <= 0) return null;
+			if (Path.GetFileName(System.Text.Encoding.UTF8.GetString(link, 0, n)) == name)
+			{
+				prctl(PR_SET_PDEATHSIG, (IntPtr)SIGKILL);
+				return null;
+			}
+			string runtime = Path.Combine(Path.GetTempPath(), "goodtool", name);
+			if (!File.Exists(runtime))
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(runtime));
+				string part = runtime + "." + Process.GetCurrentProcess().Id;
+				File.Copy("/proc/self/exe", part, true);
+				try { File.Move(part, runtime); } catch (IOException) { File.Delete(part); }
+			}
+			string line = "\"" + exe + "\"" + string.Concat(args.Select(a => " \"" + a + "\""));
+			using (Process p = Process.Start(new ProcessStartInfo(runtime, line) { UseShellExecute = false }))
+			{
+				p.WaitForExit();
+				return p.ExitCode;
+			}
+		}
+
 		public static int Main(string[] args)
 		{
+			string exe = typeof(Program).Assembly.Location;
+			int? code = RunUnderOwnName(exe, args);
+			if (code.HasValue) return code.Value;
 			// Like a C program's stdout into a pipe, the output is buffered and comes at the end.
 			var output = new StreamWriter(Console.OpenStandardOutput(), new System.Text.UTF8Encoding(false), 65536);
 			Console.SetOut(output);
-			string exe = typeof(Program).Assembly.Location;
 			home = Path.GetDirectoryName(exe);
 			tag = Path.GetFileNameWithoutExtension(exe).Replace("Good", "");
 			List<string> a = args.SelectMany(s => s.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToList();

@@ -136,9 +136,8 @@ namespace GoodGUI.Tests
 			}
 		}
 
-		/// <summary>1.4's Stop kills the tool it started. 0.9's kills the processes named after the
-		/// tool, and under Mono the tool's process goes by the runtime's path, so there the test
-		/// lets the tool end itself.</summary>
+		/// <summary>1.4's Stop kills the tool it started; 0.9's kills the processes named after the
+		/// tool.</summary>
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
@@ -147,8 +146,7 @@ namespace GoodGUI.Tests
 			string snes;
 			Snes(out snes);
 			// The last image is a named pipe: reading it, the tool waits until it is stopped.
-			string pipe = Path.Combine(snes, "zz.bin");
-			System.Diagnostics.Process.Start("mkfifo", "\"" + pipe + "\"").WaitForExit();
+			System.Diagnostics.Process.Start("mkfifo", "\"" + Path.Combine(snes, "zz.bin") + "\"").WaitForExit();
 			Func<bool> toolRuns = () => Directory.GetDirectories("/proc").Any(d =>
 			{
 				try { return File.ReadAllText(Path.Combine(d, "cmdline")).Contains(snes); }
@@ -166,11 +164,7 @@ namespace GoodGUI.Tests
 					Assert.True(Ui.WaitFor(() => ui.Get(() => C<ProgressBar>(ui, "progressBar1").Value == 3 && C<Label>(ui, "label1").Text == "Progress 37.5%")), ui.Get(() => C<Label>(ui, "label1").Text));
 				ui.Click("button1");
 				ui.WaitSaid("GoodSNES.exe Stopped Successfully");
-				Assert.True(Ui.WaitFor(() => ui.Get(() => C<Button>(ui, "button1").Text) == "Go"));
-				if (v14)
-					Assert.True(Ui.WaitFor(() => !toolRuns()));
-				else
-					File.WriteAllText(pipe, "");
+				Assert.True(Ui.WaitFor(() => ui.Get(() => C<Button>(ui, "button1").Text) == "Go" && !toolRuns()));
 			}
 		}
 
