@@ -13,7 +13,7 @@ namespace GoodGUI.Tests
 		static Ui Start(bool v14, string cfgOrTxt, params string[][] systems)
 		{
 			Setup.Ini("", true, v14 ? null : cfgOrTxt, false, v14 ? cfgOrTxt : null, systems);
-			return new Ui(() => v14 ? (Form)new GoodGUI.Form1() : new ColoredRowTestApp.Form1());
+			return Ui.Program(v14);
 		}
 
 		static Form Dialog(Ui ui, string type)

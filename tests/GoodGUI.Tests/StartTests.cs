@@ -87,7 +87,7 @@ namespace GoodGUI.Tests
 		public void WithoutTheIniTheProgramSaysSoAndEnds(bool v14)
 		{
 			File.Delete(Path.Combine(Ui.Dir, "GoodGUI.ini"));
-			using (var ui = new Ui(() => v14 ? (Form)new GoodGUI.Form1() : new ColoredRowTestApp.Form1()))
+			using (var ui = Ui.Program(v14))
 			{
 				ui.WaitSaid("GoodGUI.ini Not Found");
 				Assert.True(Ui.WaitFor(() => ui.Ended));
@@ -110,7 +110,7 @@ namespace GoodGUI.Tests
 		public void MainExitEndsTheProgram(bool v14)
 		{
 			Setup.Ini("", true, "", false, v14 ? "" : null);
-			using (var ui = new Ui(() => v14 ? (Form)new GoodGUI.Form1() : new ColoredRowTestApp.Form1()))
+			using (var ui = Ui.Program(v14))
 			{
 				Assert.True(Ui.WaitFor(() => ui.Get(() => ui.Form.Visible)));
 				ui.Click("Exit");

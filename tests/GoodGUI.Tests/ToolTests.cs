@@ -14,7 +14,7 @@ namespace GoodGUI.Tests
 		static Ui Start(bool v14, string goodExeDir, params string[][] systems)
 		{
 			Setup.Ini(goodExeDir, true, "", false, v14 ? "" : null, systems);
-			return new Ui(() => v14 ? (Form)new GoodGUI.Form1() : new ColoredRowTestApp.Form1());
+			return Ui.Program(v14);
 		}
 
 		static string Snes(out string snes)

@@ -60,6 +60,12 @@ namespace GoodGUI.Tests
 			WaitFor(() => Ended || (Form != null && Form.IsHandleCreated));
 		}
 
+		/// <summary>The window of GoodGUI 1.4, or of 0.9.</summary>
+		public static Ui Program(bool v14)
+		{
+			return new Ui(() => v14 ? (Form)new GoodGUI.Form1() : new ColoredRowTestApp.Form1());
+		}
+
 		public bool Ended { get { return !thread.IsAlive; } }
 
 		void Watch()

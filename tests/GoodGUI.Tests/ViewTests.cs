@@ -74,7 +74,7 @@ namespace GoodGUI.Tests
 		public void HelpOpensTheReadMeInTheViewer(bool v14)
 		{
 			Setup.Ini("", true, v14 ? null : "", false, v14 ? "" : null);
-			using (var ui = new Ui(() => v14 ? (Form)new GoodGUI.Form1() : new ColoredRowTestApp.Form1()))
+			using (var ui = Ui.Program(v14))
 			{
 				ui.Click(v14 ? "HelpFileOpen" : "menuItem17");
 				Ui.Window("^" + Path.Combine(Ui.Dir, "ReadMe.doc") + "$");
@@ -94,7 +94,7 @@ namespace GoodGUI.Tests
 			Version("1.5S");
 			Setup.Ini("", true, v14 ? null : "", false, v14 ? "" : null);
 			File.WriteAllText(Path.Combine(Ui.Dir, "GoodGUI.ini"), File.ReadAllText(Path.Combine(Ui.Dir, "GoodGUI.ini")).Replace("Check Version At Startup=False", "Check Version At Startup=True"));
-			using (var ui = new Ui(() => v14 ? (Form)new GoodGUI.Form1() : new ColoredRowTestApp.Form1()))
+			using (var ui = Ui.Program(v14))
 			{
 				if (v14)
 					Assert.True(Ui.WaitFor(() => ui.Dialogs.Count == 1 && Ui.Field<Label>(ui.Dialogs[0], "label1").Text == "GoodGUI version 1.5 is available at", 60));
