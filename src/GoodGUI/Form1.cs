@@ -1491,9 +1491,9 @@ namespace GoodGUI
 						rb = (RadioButton)c;
 						if(rb.Checked == true && rb.Equals(unknownArgsRB))
 						{
-							// The free-text arguments are appended as typed, with no trailing
-							// space.
-							arg += otherTxtBox.Text;
+							// The free-text arguments are appended as typed, with a space after
+							// them unless the box is empty.
+							arg += otherTxtBox.Text + (otherTxtBox.Text.Length > 0 ? " " : "");
 						}
 						else if(rb.Checked == true)
 						{
@@ -1860,10 +1860,9 @@ namespace GoodGUI
 					String rom = "";
 					if(batchRB.Checked == true)
 					{
-						// The batch dialog fills Al with the extra folders through the ref
-						// parameter before the loop starts.
-						batch batchDir = new batch(ref Al, ((string)Invoke(gct,new object[]{comboBox1})).Split(new char[]{' '})[0]);
-						batchDir.ShowDialog();
+						// The batch dialog, shown on the window's thread, fills Al with the extra
+						// folders before the loop starts.
+						Invoke(new showBatchDelegate(showBatch), new object[]{Al});
 					}
 					byte sysCount = 0;
 					
@@ -2282,6 +2281,13 @@ namespace GoodGUI
 			}
 		}
 		
+		private delegate void showBatchDelegate(ArrayList dirs);
+		private void showBatch(ArrayList dirs)
+		{
+			batch batchDir = new batch(ref dirs, comboBox1.Text.Split(new char[]{' '})[0]);
+			batchDir.ShowDialog();
+		}
+
 		private delegate void workingDelegate(string action);
 		/// <summary>
 		/// "start" shows a randomly chosen animation image (0.gif to 17.gif; Next's upper bound is
@@ -2503,7 +2509,7 @@ namespace GoodGUI
 						{
 							if(getFileName(temp[0]).StartsWith("Good") == true)
 							{
-								myProcessStartInfo = new ProcessStartInfo(goodExeDir + "\\" + getFileName(temp[0]));
+								myProcessStartInfo = new ProcessStartInfo((sameAsRomDir == true ? getRomDir(temp[0]) : goodExeDir) + "\\" + getFileName(temp[0]));
 								// The tool writes its lists into the working folder, so a scratch
 								// folder under TEMP is used. It is deleted below with all its
 								// contents.
@@ -2975,6 +2981,8 @@ namespace GoodGUI
 		private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			Invoke(uct, new object[]{dirsRB,"dirs"});
+			if(sameAsRomDir == true && comboBox1.SelectedIndex >= 0)
+				cfgFile = getRomDir(((string)Invoke(gct,new object[]{comboBox1})).Split(new char[]{})[0]) + "\\Goodinfo.cfg";
 
 			dirsRB.ForeColor = System.Drawing.Color.Black;
 			convertRB.ForeColor = System.Drawing.Color.Black;

@@ -127,14 +127,19 @@ namespace GoodGUI.Tests
 			}
 		}
 
-		[Fact]
-		public void CopyFilesFromAListCopiesTheFoundOnesAndNamesTheOthers()
+		/// <summary>1.4 takes Goodinfo.cfg from the selected system's rom folder, 0.9 from its
+		/// ini.</summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void CopyFilesFromAListCopiesTheFoundOnesAndNamesTheOthers(bool v14)
 		{
 			string root, snes = Snes(out root), lists = Setup.Sub(root, "lists"), target = Setup.Sub(root, "target");
 			File.WriteAllText(Path.Combine(Setup.Sub(lists, "sub"), "Alpha (U).snes"), "a");
-			using (var ui = Start(false, Path.Combine(snes, "Goodinfo.cfg"), new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
+			using (var ui = Start(v14, v14 ? "" : Path.Combine(snes, "Goodinfo.cfg"), new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
 			{
-				ui.Click("menuItem12");
+				if (v14) ui.Select("[SNES]");
+				ui.Click(v14 ? "FilesTxtToDir" : "menuItem12");
 				Form f = Dialog(ui, "FixFile");
 				On(f, () =>
 				{
@@ -187,14 +192,17 @@ namespace GoodGUI.Tests
 			}
 		}
 
-		[Fact]
-		public void CfgSwipeEditsOneSectionAndKeepsTheOthers()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void CfgSwipeEditsOneSectionAndKeepsTheOthers(bool v14)
 		{
 			string root, snes = Snes(out root), cfg = Path.Combine(snes, "Goodinfo.cfg");
 			File.WriteAllLines(cfg, new[] { "[Gen]", "ext=.bin", "[SNES]", "ext=.smc", "(U)=USA", "[NES]", "ext=.nes" });
-			using (var ui = Start(false, cfg, new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }, new[] { "NES", "Nintendo", "", "GoodNES.exe" }))
+			using (var ui = Start(v14, v14 ? "" : cfg, new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }, new[] { "NES", "Nintendo", "", "GoodNES.exe" }))
 			{
-				ui.Click("menuItem14");
+				if (v14) ui.Select("[SNES]");
+				ui.Click(v14 ? "CfgSwipe" : "menuItem14");
 				Form f = Dialog(ui, "cfgEdit");
 				On(f, () => C<ComboBox>(f, "systemBox").SelectedIndex = 1);
 				Assert.Equal(new[] { "ext=.smc", "(U)=USA" }, On(f, () => C<TextBox>(f, "sectionTxt").Lines));
@@ -203,6 +211,7 @@ namespace GoodGUI.Tests
 				ui.WaitSaid("[SNES] saved");
 				Assert.Equal(new[] { "[Gen]", "ext=.bin", "[SNES]", "ext=.sfc", "[NES]", "ext=.nes" }, File.ReadAllLines(cfg));
 			}
+			if (v14) return;
 			Setup.Ini("", true, "", false, null);
 			using (var ui = new Ui(() => new ColoredRowTestApp.Form1()))
 			{

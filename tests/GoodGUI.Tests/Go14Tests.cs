@@ -14,9 +14,9 @@ namespace GoodGUI.Tests
 
 		static string Output(Ui ui) { return ui.Get(() => C<TextBox>(ui, "textBox1").Text); }
 
-		static Ui Start(string goodExeDir, string txtDir, params string[][] systems)
+		static Ui Start(string txtDir, params string[][] systems)
 		{
-			Setup.Ini(goodExeDir, true, null, false, txtDir, systems);
+			Setup.Ini("", true, null, false, txtDir, systems);
 			return new Ui(() => new GoodGUI.Form1());
 		}
 
@@ -38,7 +38,7 @@ namespace GoodGUI.Tests
 		public void MultiSysRunsGoAndMoveToRootForEachPickedSystem()
 		{
 			string root = Setup.NewDir(), snes = Rom(root, "SNES"), gen = Rom(root, "Gen");
-			using (var ui = Start("", "", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }, new[] { "Gen", "Sega Genesis", gen, "GoodGen.exe" }))
+			using (var ui = Start("", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }, new[] { "Gen", "Sega Genesis", gen, "GoodGen.exe" }))
 			{
 				ui.OnDialog = f =>
 				{
@@ -59,14 +59,16 @@ namespace GoodGUI.Tests
 		[Fact]
 		public void MultiDirMergesTheListsOfTheExtraFoldersAndDeletesTheirs()
 		{
-			string root = Setup.NewDir(), snes = Rom(root, "SNES"), tools = Setup.Sub(root, "tools");
-			Setup.Tool(tools, "SNES", null);
+			string root = Setup.NewDir(), snes = Rom(root, "SNES");
 			string extra = Setup.Sub(root, "extra");
 			File.WriteAllBytes(Path.Combine(extra, "g.bin"), new byte[] { 3 });
-			using (var ui = Start(tools, "", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
+			bool onWindowThread = false;
+			using (var ui = Start("", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
 			{
 				ui.OnDialog = f =>
 				{
+					// The folder picker of Add hangs on any other thread.
+					onWindowThread = !ui.Form.InvokeRequired;
 					Ui.Field<ListBox>(f, "listBox1").Items.Add(extra);
 					Ui.Field<CheckBox>(f, "deleteCB").Checked = true;
 					Ui.Call(f, "okButton_Click", null, null);
@@ -74,6 +76,7 @@ namespace GoodGUI.Tests
 				ui.Select("[SNES]");
 				ui.Do(() => { C<RadioButton>(ui, "listRB").Checked = true; C<RadioButton>(ui, "batchRB").Checked = true; });
 				Go(ui);
+				Assert.True(onWindowThread);
 				string[] have = File.ReadAllLines(Path.Combine(snes, "SNESHave.txt"));
 				Assert.Equal(new[] { " You have 3 of 4 known SNES (v1.00)", "", "Alpha (U)", "Beta (J)", "Gamma (E)" }, have);
 				Assert.Equal(new[] { " You are missing 1 of 4 known SNES (v1.00)", "", "Delta (U)" }, File.ReadAllLines(Path.Combine(snes, "SNESMiss.txt")));
@@ -85,7 +88,7 @@ namespace GoodGUI.Tests
 		public void MoveTxtPutsTheListsInTheTxtDirectoryWhereTheSummaryReadsThem()
 		{
 			string root = Setup.NewDir(), snes = Rom(root, "SNES"), txt = Setup.Sub(root, "txt");
-			using (var ui = Start("", txt, new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
+			using (var ui = Start(txt, new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
 			{
 				Assert.True(ui.Get(() => C<CheckBox>(ui, "txtMove").Checked));
 				ui.Select("[SNES]");
@@ -102,7 +105,7 @@ namespace GoodGUI.Tests
 		public void FixnesScriptLeavesTheFixedImagesRenamed()
 		{
 			string root = Setup.NewDir(), nes = Rom(root, "NES");
-			using (var ui = Start("", "", new[] { "NES", "Nintendo", nes, "GoodNES.exe" }))
+			using (var ui = Start("", new[] { "NES", "Nintendo", nes, "GoodNES.exe" }))
 			{
 				ui.Select("[NES]");
 				ui.Do(() => C<RadioButton>(ui, "convertRB").Checked = true);
@@ -116,9 +119,8 @@ namespace GoodGUI.Tests
 		[Fact]
 		public void PreviewShowsTheMissListOfAnEmptyFolder()
 		{
-			string root = Setup.NewDir(), snes = Rom(root, "SNES"), tools = Setup.Sub(root, "tools");
-			Setup.Tool(tools, "SNES", null);
-			using (var ui = Start(tools, "", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
+			string root = Setup.NewDir(), snes = Rom(root, "SNES");
+			using (var ui = Start("", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
 			{
 				ui.Select("[SNES]");
 				ui.Click("PreviewAllRoms");

@@ -60,6 +60,11 @@ namespace GoodGUI.Tests
 					C<ComboBox>(ui, "comboBox3").Text = "[SNES]";
 				});
 				Assert.Equal(" rename dirs sep_ quiet config SNES", Args(ui));
+				if (v14)
+				{
+					ui.Do(() => { C<RadioButton>(ui, "unknownArgsRB").Checked = true; C<TextBox>(ui, "otherTxtBox").Text = "audit2 forceDC"; C<CheckBox>(ui, "quietCB").Checked = true; });
+					Assert.Equal(" audit2 forceDC quiet ", Args(ui));
+				}
 				ui.Click("button2");
 				Assert.True(Ui.WaitFor(() => ui.Get(() => !C<RadioButton>(ui, "renameRB").Checked && !C<CheckBox>(ui, "quietCB").Checked && C<ComboBox>(ui, "comboBox3").Text == "")));
 			}
