@@ -80,11 +80,13 @@ namespace ColoredRowTestApp
 		}
 		#endregion
 
-		/// <summary>The index of the key's "[KEY]" line and of the line after its section.</summary>
+		/// <summary>The index of the key's "[KEY]" line and of the line after its section, the
+		/// blank lines before the next section left out.</summary>
 		private int[] section(string[] lines)
 		{
 			int start = Array.IndexOf(lines, systemBox.Text), end = start + 1;
 			while (start >= 0 && end < lines.Length && !lines[end].StartsWith("[")) end++;
+			while (end - 1 > start && lines[end - 1].Trim() == "") end--;
 			return new int[] { start, end };
 		}
 

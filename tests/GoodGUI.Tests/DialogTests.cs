@@ -198,7 +198,7 @@ namespace GoodGUI.Tests
 		public void CfgSwipeEditsOneSectionAndKeepsTheOthers(bool v14)
 		{
 			string root, snes = Snes(out root), cfg = Path.Combine(snes, "Goodinfo.cfg");
-			File.WriteAllLines(cfg, new[] { "[Gen]", "ext=.bin", "[SNES]", "ext=.smc", "(U)=USA", "[NES]", "ext=.nes" });
+			File.WriteAllLines(cfg, new[] { "[Gen]", "ext=.bin", "", "[SNES]", "ext=.smc", "(U)=USA", "", "[NES]", "ext=.nes" });
 			using (var ui = Start(v14, v14 ? "" : cfg, new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }, new[] { "NES", "Nintendo", "", "GoodNES.exe" }))
 			{
 				if (v14) ui.Select("[SNES]");
@@ -209,7 +209,7 @@ namespace GoodGUI.Tests
 				On(f, () => C<TextBox>(f, "sectionTxt").Lines = new[] { "ext=.sfc" });
 				Click(f, "saveButton_Click");
 				ui.WaitSaid("[SNES] saved");
-				Assert.Equal(new[] { "[Gen]", "ext=.bin", "[SNES]", "ext=.sfc", "[NES]", "ext=.nes" }, File.ReadAllLines(cfg));
+				Assert.Equal(new[] { "[Gen]", "ext=.bin", "", "[SNES]", "ext=.sfc", "", "[NES]", "ext=.nes" }, File.ReadAllLines(cfg));
 			}
 			if (v14) return;
 			Setup.Ini("", true, "", false, null);
