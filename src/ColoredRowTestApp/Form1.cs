@@ -1529,11 +1529,14 @@ namespace ColoredRowTestApp
 		/// </summary>
 		private void Go()
 		{
+			updateControlTextDelegate uct = new updateControlTextDelegate(updateControlText);
+			updateButtonDelegate ubd = new updateButtonDelegate(updateButton);
 			try 
 			{
 				if (!(this.comboBox1.Text == "Select System" || getArgs() == "argError"))
 				{
 					workingDelegate w = new workingDelegate(working);
+					updateProgressDelegate upd = new updateProgressDelegate(updateProgress);
 					string[] sny = this.comboBox1.Text.Split(' ');
 					string[] nam;
 					int index = this.comboBox1.SelectedIndex;
@@ -1572,7 +1575,7 @@ namespace ColoredRowTestApp
 					// Only top-level files are counted. This count is the baseline the timer
 					// compares against as rename or move takes files out of the directory.
 					filesToScan = Directory.GetFiles(getRomDir(sny[0])).Length;
-					progressBar1.Maximum = filesToScan;
+					this.Invoke(upd,new object[]{filesToScan,this.progressBar1.Value});
 					// Only rename and move take files out of the rom directory, so only they get a
 					// progress timer.
 					if (this.renameRB.Checked || this.moveRB.Checked)
@@ -1586,39 +1589,37 @@ namespace ColoredRowTestApp
 					this.myProcess.Start();  // Start the process
 					
 					StreamReader myStreamReader =this.myProcess.StandardOutput;
-					this.textBox1.Text = "";
+					this.Invoke(uct,new object[]{this.textBox1,""});
 					string str = "";
 					// The loop ends as soon as Peek reports no character. The 15 ms sleep paces
 					// the updates to the text box.
 					while((myStreamReader.Peek()) > 0) 
 					{
 						str=myStreamReader.ReadLine();
-						this.textBox1.Text += str + "\r\n" ;
+						this.Invoke(uct,new object[]{this.textBox1,this.textBox1.Text + str + "\r\n"});
 						System.Threading.Thread.Sleep(15);
 					}
 				
 					myStreamReader.DiscardBufferedData();    // clears all currently buffered data
 					myStreamReader.Close();	 // Close stream to resource	                
 					this.myProcess.Close();    
-					this.button1.Text = "Go";
-					this.button1.BackColor = Color.LightGreen;
+					this.Invoke(ubd,new object[]{"Go",Color.LightGreen,this.button1});
 					// The counters are reset and the label is set to "Progress 100%" so that the
 					// stop test in OnTimedEvent is met.
 					aTimer.Stop();
 					aTimer.Close();
 					this.filesToScan = 0;
 					this.filesMoved = 0;
-					this.label1.Text = "Progress 100%";
-					this.progressBar1.Value = this.progressBar1.Maximum;
+					this.Invoke(uct,new object[]{this.label1,"Progress 100%"});
+					this.Invoke(upd,new object[]{this.progressBar1.Maximum,this.progressBar1.Maximum});
 					this.Invoke(w,new object[]{"stop"});
 
 				}
 			}
 			catch (Exception e) 
 			{
-				this.textBox1.Text = e.ToString();
-				this.button1.Text = "Go";
-				this.button1.BackColor = Color.LightGreen;
+				this.Invoke(uct,new object[]{this.textBox1,e.ToString()});
+				this.Invoke(ubd,new object[]{"Go",Color.LightGreen,this.button1});
 			}
 		}
 
@@ -2445,6 +2446,27 @@ namespace ColoredRowTestApp
 			{
 				this.pictureBox1.Visible = false;
 			}
+		}
+
+		// Go runs on a pool thread and writes the window's controls through Invoke with these.
+		private delegate void updateControlTextDelegate(Control c, string text);
+		private void updateControlText(Control c, string text)
+		{
+			c.Text = text;
+		}
+
+		private delegate void updateButtonDelegate(string text, Color c, Button b);
+		private void updateButton(string text, Color c, Button b)
+		{
+			b.BackColor = c;
+			b.Text = text;
+		}
+
+		private delegate void updateProgressDelegate(int maximum, int value);
+		private void updateProgress(int maximum, int value)
+		{
+			this.progressBar1.Maximum = maximum;
+			this.progressBar1.Value = Math.Min(value, maximum);
 		}
 
 		private void menuItem9_Click(object sender, System.EventArgs e)

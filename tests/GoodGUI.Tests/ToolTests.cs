@@ -134,7 +134,11 @@ namespace GoodGUI.Tests
 				ui.Click("button1");
 				ui.WaitSaid("Please Select System For " + (v14 ? "Config" : "config"));
 				ui.Do(() => C<CheckBox>(ui, "configCB").Checked = false);
-				Go(ui, "wrote SNESHave.txt and SNESMiss.txt: have 2, missing 2 of 4");
+				// Go runs on a pool thread: a write to a control from there, which a paint of the
+				// window can meet halfway and end the program, now throws.
+				Control.CheckForIllegalCrossThreadCalls = true;
+				try { Go(ui, "wrote SNESHave.txt and SNESMiss.txt: have 2, missing 2 of 4"); }
+				finally { Control.CheckForIllegalCrossThreadCalls = false; }
 				ui.Click(v14 ? "RomSummary" : "menuItem6");
 				Assert.True(Ui.WaitFor(() => ui.Field<DataTable>("myTable").Rows.Count == 1));
 				Assert.Equal(new object[] { "[SNES]", "Super Nintendo", 2, 2, 0, 4, "(v1.00)", snes }, ui.Get(() => ui.Field<DataTable>("myTable").Rows[0].ItemArray));
