@@ -16,7 +16,7 @@ namespace ColoredRowTestApp
 		{
 			InitializeComponent();
 			AssemblyName a = Assembly.GetEntryAssembly().GetName();
-			this.label1.Text = a.Name + " version " + a.Version.ToString(2);
+			this.label1.Text = "GoodGUI version " + a.Version.ToString(2);
 		}
 
 		#region Windows Form Designer generated code

@@ -230,7 +230,7 @@ namespace GoodGUI.Tests
 				ui.Click(v14 ? "AboutMenu" : "menuItem8");
 				Form f = Dialog(ui, "About");
 				AssemblyName a = Assembly.GetEntryAssembly().GetName();
-				Assert.Equal(a.Name + " version " + a.Version.ToString(2), On(f, () => C<Label>(f, "label1").Text));
+				Assert.Equal("GoodGUI version " + a.Version.ToString(2), On(f, () => C<Label>(f, "label1").Text));
 			}
 		}
 	}
