@@ -1517,8 +1517,8 @@ namespace ColoredRowTestApp
 			{
 				// For example, with filesToScan = 200 and 50 files still present: 100 -
 				// (50/200)*100 = 75%, and the bar value becomes 150.
-				this.label1.Text = "Progress " + Math.Round((100-((Convert.ToDouble(filesMoved)/Convert.ToDouble(filesToScan))*100)),2)+"%";
-				this.progressBar1.Value = filesToScan - filesMoved;
+				this.Invoke(new updateControlTextDelegate(updateControlText),new object[]{this.label1,"Progress " + Math.Round((100-((Convert.ToDouble(filesMoved)/Convert.ToDouble(filesToScan))*100)),2)+"%"});
+				this.Invoke(new updateProgressDelegate(updateProgress),new object[]{this.progressBar1.Maximum,filesToScan - filesMoved});
 			}
 		}
 
@@ -1897,16 +1897,17 @@ namespace ColoredRowTestApp
 		/// </summary>
 		private void moveToRoot(string dir, string abb)
 		{
+			updateControlTextDelegate uct = new updateControlTextDelegate(updateControlText);
+			updateProgressDelegate upd = new updateProgressDelegate(updateProgress);
 			if (Directory.Exists(dir))
 			{
-				this.button1.Text = "Stop Move";
-				this.button1.BackColor = Color.Red;
+				this.Invoke(new updateButtonDelegate(updateButton),new object[]{"Stop Move",Color.Red,this.button1});
 				// Fills m_arrFiles recursively, so files in subfolders of dir end up flattened
 				// into the root.
 				GetFiles(dir,"*.*",true);
 				// The progress baseline counts only the top-level files of dir.
 				this.filesToScan = Directory.GetFiles(dir).Length;
-				this.progressBar1.Maximum = this.filesToScan;
+				this.Invoke(upd,new object[]{this.filesToScan,this.progressBar1.Value});
 				this.moveString = dir;
 				timerDelegate t = new timerDelegate(timer);
 				t.BeginInvoke(null,null);
@@ -1926,7 +1927,7 @@ namespace ColoredRowTestApp
 					}
 					catch (Exception e) 
 					{
-						this.textBox1.Text = e.ToString();
+						this.Invoke(uct,new object[]{this.textBox1,e.ToString()});
 						// The first failed move ends the whole loop.
 						break;
 					}
@@ -1937,12 +1938,12 @@ namespace ColoredRowTestApp
 				aTimer.Close();
 				this.filesToScan = 0;
 				this.filesMoved = 0;
-				this.label1.Text = "Progress 100%";
-				this.progressBar1.Value = this.progressBar1.Maximum;
+				this.Invoke(uct,new object[]{this.label1,"Progress 100%"});
+				this.Invoke(upd,new object[]{this.progressBar1.Maximum,this.progressBar1.Maximum});
 			}
 			else
 			{
-				this.textBox1.Text = dir + " does not exist.";
+				this.Invoke(uct,new object[]{this.textBox1,dir + " does not exist."});
 			}
 		}
 		private delegate void moveGoDelegate();
@@ -1981,8 +1982,7 @@ namespace ColoredRowTestApp
 						}
 					}
 
-					this.button1.Text = "Go";
-					this.button1.BackColor = Color.LightGreen;
+					this.Invoke(new updateButtonDelegate(updateButton),new object[]{"Go",Color.LightGreen,this.button1});
 					// The flag must be reset here, or the next move would skip every file.
 					this.stopRequested = false;
 					this.Invoke(w,new object[]{"stop"});
@@ -1990,7 +1990,7 @@ namespace ColoredRowTestApp
 			}
 			catch (Exception e) 
 			{
-				this.textBox1.Text = e.ToString();
+				this.Invoke(new updateControlTextDelegate(updateControlText),new object[]{this.textBox1,e.ToString()});
 			}
 		}
 
@@ -2448,7 +2448,7 @@ namespace ColoredRowTestApp
 			}
 		}
 
-		// Go runs on a pool thread and writes the window's controls through Invoke with these.
+		// Go, moveGo and the timer run off the window's thread and write its controls through Invoke with these.
 		private delegate void updateControlTextDelegate(Control c, string text);
 		private void updateControlText(Control c, string text)
 		{

@@ -165,12 +165,18 @@ namespace GoodGUI.Tests
 			{
 				ui.Select("[SNES]");
 				ui.Do(() => C<RadioButton>(ui, "renameRB").Checked = true);
+				// 0.9's timer writes the progress from a timer thread; only through Invoke may it
+				// reach the window (Mono's CheckForIllegalCrossThreadCalls lets a label's text by).
+				bool offThread = false;
+				if (!v14)
+					ui.Do(() => C<Label>(ui, "label1").TextChanged += (s, e) => offThread |= ui.Form.InvokeRequired);
 				ui.Click("button1");
 				Assert.True(Ui.WaitFor(() => File.Exists(Path.Combine(snes, "SNESDupes", "Alpha (U).snes"))));
 				Assert.True(toolRuns());
 				// 0.9's bar: 3 of the 8 files the folder held at the start have been renamed away.
 				if (!v14)
 					Assert.True(Ui.WaitFor(() => ui.Get(() => C<ProgressBar>(ui, "progressBar1").Value == 3 && C<Label>(ui, "label1").Text == "Progress 37.5%")), ui.Get(() => C<Label>(ui, "label1").Text));
+				Assert.False(offThread);
 				ui.Click("button1");
 				ui.WaitSaid("GoodSNES.exe Stopped Successfully");
 				Assert.True(Ui.WaitFor(() => ui.Get(() => C<Button>(ui, "button1").Text) == "Go" && !toolRuns()));
@@ -190,8 +196,14 @@ namespace GoodGUI.Tests
 				ui.Do(() => { C<RadioButton>(ui, "renameRB").Checked = true; C<RadioButton>(ui, "dirsRB").Checked = true; });
 				Go(ui, "renamed b.bin");
 				Assert.True(File.Exists(Path.Combine(snes, "SNESRen", "Japan", "Beta (J).snes")));
-				ui.Click(v14 ? "RenToRoot" : "menuItem2");
-				Assert.True(Ui.WaitFor(() => !Directory.Exists(Path.Combine(snes, "SNESRen"))));
+				// 0.9's move runs on a pool thread and writes the window's controls through Invoke.
+				Control.CheckForIllegalCrossThreadCalls = !v14;
+				try
+				{
+					ui.Click(v14 ? "RenToRoot" : "menuItem2");
+					Assert.True(Ui.WaitFor(() => !Directory.Exists(Path.Combine(snes, "SNESRen"))));
+				}
+				finally { Control.CheckForIllegalCrossThreadCalls = false; }
 				Assert.True(File.Exists(Path.Combine(snes, "Alpha (U).snes")) && File.Exists(Path.Combine(snes, "Beta (J).snes")));
 			}
 		}
