@@ -30,6 +30,8 @@ namespace ColoredRowTestApp
 		private System.Collections.SortedList sName = new SortedList();
 		private System.Windows.Forms.FolderBrowserDialog fb = new FolderBrowserDialog();
 		private System.Windows.Forms.OpenFileDialog ofd = new OpenFileDialog();
+		// Set once a close has begun, so that save() and Config_Closing save and close only once.
+		private bool closing = false;
 
 
 		public Config()
@@ -501,8 +503,13 @@ namespace ColoredRowTestApp
 				do {}
 				while (File.Exists(filenam));
 				File.Move("GoodGUI_NEW.ini",filenam);
-				// Closing here also raises Config_Closing, which calls save again.
-				Form.ActiveForm.Close();
+				// Closing here raises Config_Closing, which saves only when the close did not
+				// come from here.
+				if (!closing)
+				{
+					closing = true;
+					this.Close();
+				}
 			}
 			catch (Exception b)
 			{
@@ -516,11 +523,15 @@ namespace ColoredRowTestApp
 		}
 
 		/// <summary>
-		/// Every close, including the window's close box, saves the settings.
+		/// Every close, including the window's close box, saves the settings once.
 		/// </summary>
 		private void Config_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			save();
+			if (!closing)
+			{
+				closing = true;
+				save();
+			}
 		}
 	}
 }

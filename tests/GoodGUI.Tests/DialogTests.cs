@@ -67,13 +67,21 @@ namespace GoodGUI.Tests
 							p.Controls.Cast<Control>().First(c => c.Name.StartsWith("textBoxThree")).Text = gen;
 					}
 				});
-				// save() closes Form.ActiveForm: the user's click has given the dialog the focus.
-				Ui.Xdo("search --name \"^GoodGUI Config$\" windowfocus --sync");
+				// Save closes the dialog itself, whichever window has the focus.
 				Click(f, "test_Click");
 				Assert.True(Ui.WaitFor(() => ui.Get(() => Ui.Field<ComboBox>(ui.Form, "comboBox1").Items.Count) == 2), string.Join("/", ui.Said));
 				string[] ini = File.ReadAllLines(Path.Combine(Ui.Dir, "GoodGUI.ini"));
 				Assert.Equal(new[] { "Good*.exe Directory=", "Same as Rom Path=true", (v14 ? "txt Directory=" : "Goodinfo.cfg=") + txt, "Check Version At Startup=False", "Load Summary At Startup=False" }, ini.Take(5).ToArray());
 				Assert.Contains("Rom Path=" + gen, ini);
+				// The close box saves too, and leaves the main window open.
+				ui.Click(v14 ? "Configuration" : "menuItem9");
+				Assert.True(Ui.WaitFor(() => ui.Dialogs.Count(d => d.GetType().Name == "Config") == 2));
+				f = ui.Dialogs.Last(d => d.GetType().Name == "Config");
+				On(f, () => { C<TextBox>(f, "goodTxt").Text = root; f.Close(); });
+				Assert.True(Ui.WaitFor(() => !f.Visible));
+				Assert.Equal("Good*.exe Directory=" + root, File.ReadAllLines(Path.Combine(Ui.Dir, "GoodGUI.ini"))[0]);
+				Assert.True(ui.Get(() => ui.Form.Visible));
+				Assert.False(ui.SaidSomething("Error|"), string.Join("/", ui.Said));
 			}
 		}
 
