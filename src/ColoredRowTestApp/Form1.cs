@@ -1269,6 +1269,7 @@ namespace ColoredRowTestApp
 		private delegate void getRomPathsDelegate(bool refresh);
 		private void getRomPaths(bool refresh)
 		{
+			System.IO.StreamReader file = null;
 			try 
 			{
 				// On a reload, all maps and the system list are emptied first, so that
@@ -1290,7 +1291,7 @@ namespace ColoredRowTestApp
 
 				if (File.Exists("GoodGUI.ini"))
 				{
-					System.IO.StreamReader file = new System.IO.StreamReader("GoodGUI.ini");
+					file = new System.IO.StreamReader("GoodGUI.ini");
 					test = "";
 					while (file.Peek() >= 0)
 					{
@@ -1416,6 +1417,8 @@ namespace ColoredRowTestApp
 			}
 			catch (Exception ex) 
 			{
+				if (file != null)
+					file.Close();
 				MessageBox.Show(ex.ToString());
 			}
 		}
@@ -1487,6 +1490,8 @@ namespace ColoredRowTestApp
 		/// </summary>
 		private void timer()
 		{
+			// A new timer each run: the last run closed its own.
+			aTimer = new System.Timers.Timer();
 			aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
 			aTimer.Interval = 350;
 			aTimer.Enabled = true;
@@ -1591,11 +1596,10 @@ namespace ColoredRowTestApp
 					StreamReader myStreamReader =this.myProcess.StandardOutput;
 					this.Invoke(uct,new object[]{this.textBox1,""});
 					string str = "";
-					// The loop ends as soon as Peek reports no character. The 15 ms sleep paces
-					// the updates to the text box.
-					while((myStreamReader.Peek()) > 0) 
+					// The loop ends when the tool closes its output, at its exit. The 15 ms sleep
+					// paces the updates to the text box.
+					while((str=myStreamReader.ReadLine()) != null) 
 					{
-						str=myStreamReader.ReadLine();
 						this.Invoke(uct,new object[]{this.textBox1,this.textBox1.Text + str + "\r\n"});
 						System.Threading.Thread.Sleep(15);
 					}
@@ -2239,6 +2243,7 @@ namespace ColoredRowTestApp
 			{
 				file = new System.IO.StreamReader(newName);
 				line = file.ReadLine();
+				file.Close();
 				// A missing first line in an empty file makes StartsWith throw here.
 				if (line.StartsWith(" You are"))
 				{
@@ -2254,7 +2259,6 @@ namespace ColoredRowTestApp
 						ckInfo = "UNKNOWN";
 					}
 					sA = line.Split(' ');
-					file.Close();
 					// The leading space produces an empty first token. In " You are missing 350
 					// ...", index 4 is "350".
 					return sA[4] + "$" + ckInfo;
@@ -2285,10 +2289,10 @@ namespace ColoredRowTestApp
 			{
 				file = new System.IO.StreamReader(newName);
 				miss = file.ReadLine();
+				file.Close();
 				if (miss.StartsWith(" You"))
 				{
 					sA = miss.Split(' ');
-					file.Close();
 					// For " You have 600 of 1000", the split gives index 3 = "600" and index 5 =
 					// "1000", so the result is "600 1000".
 					return sA[3] + " " + sA[5];
@@ -2504,20 +2508,22 @@ namespace ColoredRowTestApp
 				HttpWebResponse myWebResponse = (HttpWebResponse)myWebRequest.GetResponse();
 				Stream ReceiveStream = myWebResponse.GetResponseStream();
 				char c;
+				int b;
 				string verString = "";
 				for(int i=1;;i++)
 				{
-					// The version text is every byte before the first 'S'. For example, "1.0S"
-					// gives "1.0".
-					c = (char)ReceiveStream.ReadByte();
-					if (c == 'S')
+					// The version text is every byte before the first 'S', or before the end of
+					// the stream (ReadByte gives -1). For example, "1.0S" gives "1.0".
+					b = ReceiveStream.ReadByte();
+					c = (char)b;
+					if (c == 'S' || b == -1)
 						break;
 					verString += c;
 				}
 				myWebResponse.Close();
 				ReceiveStream.Close(); 
-				// The text is parsed with the current culture's number format.
-				double newVer = Convert.ToDouble(verString);
+				// The text is parsed with a dot as the decimal point, whatever the user's locale.
+				double newVer = Convert.ToDouble(verString, System.Globalization.CultureInfo.InvariantCulture);
 				if (newVer > versionNumber)
 				{
 					MessageBox.Show("GoodGUI Version " + newVer + " now available at \nhttp://updates.example/GoodGUI.rar","New Version");

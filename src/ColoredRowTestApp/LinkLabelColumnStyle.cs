@@ -297,6 +297,7 @@ namespace ColoredRowTestApp
 			
 			Font textFont = new Font(FontFamily.GenericSansSerif, 8.25f, fontStyles);
 			g.DrawString(text, textFont, Brushes.Black, Bounds.X, Bounds.Y);
+			textFont.Dispose();
 		}
 
     private void dv_ListChanged(object sender, 

@@ -70,8 +70,8 @@ namespace GoodTool
 			string exe = typeof(Program).Assembly.Location;
 			int? code = RunUnderOwnName(exe, args);
 			if (code.HasValue) return code.Value;
-			// Like a C program's stdout into a pipe, the output is buffered and comes at the end.
-			var output = new StreamWriter(Console.OpenStandardOutput(), new System.Text.UTF8Encoding(false), 65536);
+			// Like a C program's stdout into a pipe, the output is buffered and comes 4 KB at a time.
+			var output = new StreamWriter(Console.OpenStandardOutput(), new System.Text.UTF8Encoding(false), 4096);
 			Console.SetOut(output);
 			home = Path.GetDirectoryName(exe);
 			tag = Path.GetFileNameWithoutExtension(exe).Replace("Good", "");

@@ -142,6 +142,19 @@ namespace GoodGUI.Tests
 				ui.Click(v14 ? "RomSummary" : "menuItem6");
 				Assert.True(Ui.WaitFor(() => ui.Field<DataTable>("myTable").Rows.Count == 1));
 				Assert.Equal(new object[] { "[SNES]", "Super Nintendo", 2, 2, 0, 4, "(v1.00)", snes }, ui.Get(() => ui.Field<DataTable>("myTable").Rows[0].ItemArray));
+				if (v14)
+					return;
+				// 0.9 shows the output as it comes, in pieces: the tool's first 4096 characters are
+				// 32 whole lines ("have 10...", 128 characters each), the rest comes once the tool
+				// has read a named pipe, the last image, which the test writes after those lines.
+				for (int i = 10; i < 50; i++)
+					File.WriteAllBytes(Path.Combine(snes, i + new string('\u00e9', 104) + ".bin"), new byte[] { 1 });
+				string pipe = Path.Combine(snes, "zz.bin");
+				System.Diagnostics.Process.Start("mkfifo", "\"" + pipe + "\"").WaitForExit();
+				ui.Click("button1");
+				Assert.True(Ui.WaitFor(() => Output(ui).Contains("have 41")), Output(ui));
+				System.Threading.Tasks.Task.Run(() => File.WriteAllBytes(pipe, new byte[] { 2 }));
+				Assert.True(Ui.WaitFor(() => Output(ui).Contains("wrote SNESHave.txt and SNESMiss.txt: have 2, missing 2 of 4") && ui.Get(() => C<Button>(ui, "button1").Text) == "Go"), Output(ui).Substring(Output(ui).Length - 200));
 			}
 		}
 

@@ -87,11 +87,12 @@ namespace GoodGUI.Tests
 		}
 
 		[Theory]
-		[InlineData(false)]
-		[InlineData(true)]
-		public void StartWithCheckVersionSaysANewerOneIsAvailable(bool v14)
+		[InlineData(false, "1.5S")]
+		[InlineData(true, "1.5S")]
+		[InlineData(false, "1.5")]
+		public void StartWithCheckVersionSaysANewerOneIsAvailable(bool v14, string version)
 		{
-			Version("1.5S");
+			Version(version);
 			Setup.Ini("", true, v14 ? null : "", false, v14 ? "" : null);
 			File.WriteAllText(Path.Combine(Ui.Dir, "GoodGUI.ini"), File.ReadAllText(Path.Combine(Ui.Dir, "GoodGUI.ini")).Replace("Check Version At Startup=False", "Check Version At Startup=True"));
 			using (var ui = Ui.Program(v14))
