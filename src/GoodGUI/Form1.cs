@@ -1646,6 +1646,7 @@ namespace GoodGUI
 		/// </summary>
 		private void getRomPaths(bool refresh)
 		{
+			StreamReader sr = null;
 			try
 			{
 				if(refresh == true)
@@ -1669,7 +1670,7 @@ namespace GoodGUI
 					String line = "";
 					String[] s;
 
-					StreamReader sr = new StreamReader(Application.StartupPath + "\\GoodGUI.ini");
+					sr = new StreamReader(Application.StartupPath + "\\GoodGUI.ini");
 					while(sr.Peek() >= 0)
 					{
 						line = sr.ReadLine();
@@ -1803,6 +1804,8 @@ namespace GoodGUI
 			}
 			catch(Exception foo)
 			{
+				if(sr != null)
+					sr.Close();
 				MessageBox.Show(foo.ToString());
 			}
 		}
@@ -2087,7 +2090,13 @@ namespace GoodGUI
 							if(scanRB.Checked == false && scannewRB.Checked == false)
 							{
 								//before starting do a list nodb then remove have entries from missList
+								// viewList runs it through myProcess and myProcessStartInfo, which are
+								// put back for the extra folders' runs of the user's command.
+								Process goProcess = myProcess;
+								ProcessStartInfo goStartInfo = myProcessStartInfo;
 								viewList("fillMiss");
+								myProcess = goProcess;
+								myProcessStartInfo = goStartInfo;
 
 								//Set have and miss filenames
 								if(getFileName(((string)Invoke(gct,new object[]{comboBox1})).Split(new char[]{})[0]).StartsWith("Good")== true)
@@ -2565,8 +2574,9 @@ namespace GoodGUI
 
 							if(list == "showall" || list == "fillMiss")
 							{
-								// Waiting before reading is possible because this output is never
-								// read from the pipe, only from the file the tool writes.
+								// The tool's output is read to its end and dropped, so that a full pipe
+								// cannot stall it; the list is read from the file the tool writes.
+								myProcess.StandardOutput.ReadToEnd();
 								myProcess.WaitForExit();
 								StreamReader sr;
 								if(getFileName(temp[0]).StartsWith("Good") == true)
@@ -2730,6 +2740,7 @@ namespace GoodGUI
 			{
 				sr = new StreamReader(fileName);
 				components = sr.ReadLine();
+				sr.Close();
 				if(components.StartsWith(" You are"))
 				{
 					if(components.IndexOf(")") > 0 && components.IndexOf("(") > 0)
@@ -2740,7 +2751,6 @@ namespace GoodGUI
 					else
 						temp = "UNKNOWN";
 					String[] s = components.Split(new char[]{' '});
-					sr.Close();
 					// Word indexes count the empty entry produced by the leading space: "", "You",
 					// "are", "missing", "50".
 					return s[4] + "$" + temp;
@@ -2776,11 +2786,11 @@ namespace GoodGUI
 			{
 				sr = new StreamReader(fileName);
 				components = sr.ReadLine();
+				sr.Close();
 
 				if(components.StartsWith(" You"))
 				{
 					String[] s = components.Split(new char[]{' '});
-					sr.Close();
 					return (s[3] + " " + s[5]);
 				}
 			}
@@ -2790,13 +2800,14 @@ namespace GoodGUI
 
 		private delegate void getVersionDelegate();
 		/// <summary>
-		/// Runs on a pool thread. It reads the version text byte by byte up to the first 'S',
-		/// parses it as a double, and offers the update dialog when it is newer than versionNumber.
+		/// Runs on a pool thread. It reads the version text byte by byte up to the first 'S' or the
+		/// end, parses it as a double, and offers the update dialog when it is newer than
+		/// versionNumber.
 		/// </summary>
 		private void getVersion()
 		{
 			HttpWebRequest wr;
-			HttpWebResponse ws;
+			HttpWebResponse ws = null;
 			Stream stream;
 
 			String version = "";
@@ -2807,12 +2818,14 @@ namespace GoodGUI
 				stream = ws.GetResponseStream();
 
 				char temp;
+				int b;
 				int len = 1;
 				while(true)
 				{
-					// ReadByte returns -1 at end of stream, so this loop ends only on an 'S'.
-					temp = (Char)stream.ReadByte();
-					if(temp == 'S')
+					// ReadByte returns -1 at end of stream, which ends the text as an 'S' does.
+					b = stream.ReadByte();
+					temp = (Char)b;
+					if(temp == 'S' || b == -1)
 						break;
 					version += temp;
 					len++;
@@ -2820,7 +2833,7 @@ namespace GoodGUI
 				ws.Close();
 				stream.Close();
 				
-				if(Convert.ToDouble(version) > versionNumber)
+				if(Convert.ToDouble(version, CultureInfo.InvariantCulture) > versionNumber)
 				{
 					UpdateDialog myUpdateDialog = new UpdateDialog(version);
 					myUpdateDialog.ShowDialog();
@@ -2832,6 +2845,8 @@ namespace GoodGUI
 			}
 			catch(Exception)
 			{
+				if(ws != null)
+					ws.Close();
 				MessageBox.Show("Error getting version number","Error");
 				return;
 			}
@@ -3367,7 +3382,13 @@ namespace GoodGUI
 					workingDelegate work = new workingDelegate(working);
 					// Killing the tool makes Go's output loop end. The caption goes back to "Go",
 					// which also breaks the multi-dir loop.
-					myProcess.Kill();
+					// Between two runs of a multi run, or once the tool has ended, there is no tool
+					// to kill.
+					try
+					{
+						myProcess.Kill();
+					}
+					catch(InvalidOperationException) {}
 					MessageBox.Show(myProcessStartInfo.FileName + " Stopped Successfully","Status");
 					Invoke(ubd,new object[]{"Go",Color.LightGreen,button1});
 					Invoke(work,new object[]{"stop"});

@@ -61,7 +61,8 @@ namespace GoodGUI.Tests
 		{
 			string root = Setup.NewDir(), snes = Rom(root, "SNES");
 			string extra = Setup.Sub(root, "extra");
-			File.WriteAllBytes(Path.Combine(extra, "g.bin"), new byte[] { 3 });
+			// listd, the command run in each extra folder too, finds it in a subfolder.
+			File.WriteAllBytes(Path.Combine(Setup.Sub(extra, "sub"), "g.bin"), new byte[] { 3 });
 			bool onWindowThread = false;
 			using (var ui = Start("", new[] { "SNES", "Super Nintendo", snes, "GoodSNES.exe" }))
 			{
@@ -74,7 +75,12 @@ namespace GoodGUI.Tests
 					Ui.Call(f, "okButton_Click", null, null);
 				};
 				ui.Select("[SNES]");
-				ui.Do(() => { C<RadioButton>(ui, "listRB").Checked = true; C<RadioButton>(ui, "batchRB").Checked = true; });
+				ui.Do(() =>
+				{
+					Ui.Call(ui.Form, "listRB_MouseDown", C<RadioButton>(ui, "listRB"), new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+					C<RadioButton>(ui, "listRB").Checked = true;
+					C<RadioButton>(ui, "batchRB").Checked = true;
+				});
 				Go(ui);
 				Assert.True(onWindowThread);
 				string[] have = File.ReadAllLines(Path.Combine(snes, "SNESHave.txt"));
