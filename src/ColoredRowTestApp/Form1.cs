@@ -2502,10 +2502,11 @@ namespace ColoredRowTestApp
 		/// </summary>
 		private void getVersion()
 		{
+			HttpWebResponse myWebResponse = null;
 			try
 			{
 				HttpWebRequest myWebRequest = (HttpWebRequest)WebRequest.Create("http://updates.example/version.txt");
-				HttpWebResponse myWebResponse = (HttpWebResponse)myWebRequest.GetResponse();
+				myWebResponse = (HttpWebResponse)myWebRequest.GetResponse();
 				Stream ReceiveStream = myWebResponse.GetResponseStream();
 				char c;
 				int b;
@@ -2531,6 +2532,8 @@ namespace ColoredRowTestApp
 			}
 			catch(Exception)
 			{
+				if (myWebResponse != null)
+					myWebResponse.Close();
 				MessageBox.Show("Error getting version number","Error");
 			}
 		}
