@@ -57,7 +57,7 @@ namespace ColoredRowTestApp
 		private System.Windows.Forms.ComboBox comboBox2;
 		private System.Windows.Forms.ComboBox comboBox3;
 		private System.Windows.Forms.MainMenu mainMenu1;
-		private System.Windows.Forms.MenuItem Main_0;
+		private System.Windows.Forms.MenuItem MainMenuItem;
 		private System.Windows.Forms.MenuItem View;
 		private System.Windows.Forms.MenuItem Exit;
 		private System.Windows.Forms.MenuItem menuItem1;
@@ -463,7 +463,7 @@ namespace ColoredRowTestApp
 			this.force63RB = new System.Windows.Forms.RadioButton();
 			this.forcexboxRB = new System.Windows.Forms.RadioButton();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.Main_0 = new System.Windows.Forms.MenuItem();
+			this.MainMenuItem = new System.Windows.Forms.MenuItem();
 			this.menuItem9 = new System.Windows.Forms.MenuItem();
 			this.Exit = new System.Windows.Forms.MenuItem();
 			this.View = new System.Windows.Forms.MenuItem();
@@ -1026,18 +1026,18 @@ namespace ColoredRowTestApp
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.Main_0,
+																					  this.MainMenuItem,
 																					  this.View,
 																					  this.menuItem1,
 																					  this.menuItem7});
 			// 
-			// Main_0
+			// MainMenuItem
 			// 
-			this.Main_0.Index = 0;
-			this.Main_0.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.MainMenuItem.Index = 0;
+			this.MainMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																				   this.menuItem9,
 																				   this.Exit});
-			this.Main_0.Text = "Main";
+			this.MainMenuItem.Text = "Main";
 			// 
 			// menuItem9
 			// 

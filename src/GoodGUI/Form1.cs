@@ -80,7 +80,7 @@ namespace GoodGUI
 		private System.Windows.Forms.CheckBox nodbCB;
 		private System.Windows.Forms.CheckBox deepCB;
 		private System.Windows.Forms.MainMenu mainMenu1;
-		private System.Windows.Forms.MenuItem Main_0;
+		private System.Windows.Forms.MenuItem MainMenuItem;
 		private System.Windows.Forms.MenuItem View;
 		private System.Windows.Forms.MenuItem Exit;
 		private System.Windows.Forms.MenuItem Tools;
@@ -638,7 +638,7 @@ namespace GoodGUI
 			this.batchRB = new System.Windows.Forms.RadioButton();
 			this.sysRB = new System.Windows.Forms.RadioButton();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
-			this.Main_0 = new System.Windows.Forms.MenuItem();
+			this.MainMenuItem = new System.Windows.Forms.MenuItem();
 			this.Configuration = new System.Windows.Forms.MenuItem();
 			this.Exit = new System.Windows.Forms.MenuItem();
 			this.View = new System.Windows.Forms.MenuItem();
@@ -1109,18 +1109,18 @@ namespace GoodGUI
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.Main_0,
+																					  this.MainMenuItem,
 																					  this.View,
 																					  this.Tools,
 																					  this.HelpMenu});
 			// 
-			// Main_0
+			// MainMenuItem
 			// 
-			this.Main_0.Index = 0;
-			this.Main_0.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.MainMenuItem.Index = 0;
+			this.MainMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																				   this.Configuration,
 																				   this.Exit});
-			this.Main_0.Text = "Main";
+			this.MainMenuItem.Text = "Main";
 			// 
 			// Configuration
 			// 
