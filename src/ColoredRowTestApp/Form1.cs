@@ -796,7 +796,7 @@ namespace ColoredRowTestApp
 			this.moveRB.Size = new System.Drawing.Size(72, 24);
 			this.moveRB.TabIndex = 7;
 			this.moveRB.Text = "move";
-			this.moveRB.CheckedChanged += new System.EventHandler(this.radioButton7_CheckedChanged);
+			this.moveRB.CheckedChanged += new System.EventHandler(this.moveRB_CheckedChanged);
 			// 
 			// comboBox2
 			// 
@@ -819,7 +819,7 @@ namespace ColoredRowTestApp
 			this.auditRB.Size = new System.Drawing.Size(56, 24);
 			this.auditRB.TabIndex = 17;
 			this.auditRB.Text = "audit";
-			this.auditRB.MouseEnter += new System.EventHandler(this.radioButton8_MouseEnter);
+			this.auditRB.MouseEnter += new System.EventHandler(this.auditRB_MouseEnter);
 			this.auditRB.CheckedChanged += new System.EventHandler(this.listRB_CheckedChanged);
 			// 
 			// convertRB
@@ -2310,7 +2310,7 @@ namespace ColoredRowTestApp
 			this.Invoke(w,new object[]{"stop"});
 		}
 
-		private void radioButton8_MouseEnter(object sender, System.EventArgs e)
+		private void auditRB_MouseEnter(object sender, System.EventArgs e)
 		{
 			if (this.comboBox2.Text == "1")
 			{
@@ -2397,7 +2397,7 @@ namespace ColoredRowTestApp
 		}
 
 
-		private void radioButton7_CheckedChanged(object sender, System.EventArgs e)
+		private void moveRB_CheckedChanged(object sender, System.EventArgs e)
 		{
 			this.moveSelect();
 		}

@@ -840,7 +840,7 @@ namespace GoodGUI
 			this.moveRB.Size = new System.Drawing.Size(72, 24);
 			this.moveRB.TabIndex = 7;
 			this.moveRB.Text = "move";
-			this.moveRB.CheckedChanged += new System.EventHandler(this.radioButton7_CheckedChanged);
+			this.moveRB.CheckedChanged += new System.EventHandler(this.moveRB_CheckedChanged);
 			// 
 			// comboBox2
 			// 
@@ -3422,7 +3422,7 @@ namespace GoodGUI
 			renameSelect();
 		}
 
-		private void radioButton7_CheckedChanged(object sender, System.EventArgs e)
+		private void moveRB_CheckedChanged(object sender, System.EventArgs e)
 		{
 			moveSelect();
 		}
