@@ -2277,7 +2277,7 @@ namespace ColoredRowTestApp
 			string newName = this.getFileName(key);
 			System.IO.StreamReader file;
 
-			string miss;
+			string line;
 			string name;
 			string[] sA;
 			
@@ -2288,11 +2288,11 @@ namespace ColoredRowTestApp
 			if (File.Exists(newName))
 			{
 				file = new System.IO.StreamReader(newName);
-				miss = file.ReadLine();
+				line = file.ReadLine();
 				file.Close();
-				if (miss.StartsWith(" You"))
+				if (line.StartsWith(" You"))
 				{
-					sA = miss.Split(' ');
+					sA = line.Split(' ');
 					// For " You have 600 of 1000", the split gives index 3 = "600" and index 5 =
 					// "1000", so the result is "600 1000".
 					return sA[3] + " " + sA[5];

@@ -1802,11 +1802,11 @@ namespace GoodGUI
 				else
 					Invoke(uct,new object[]{textBox1,"GoodGUI.ini Not Found"});
 			}
-			catch(Exception foo)
+			catch(Exception e)
 			{
 				if(sr != null)
 					sr.Close();
-				MessageBox.Show(foo.ToString());
+				MessageBox.Show(e.ToString());
 			}
 		}
 
@@ -2646,7 +2646,7 @@ namespace GoodGUI
 
 					object[] row = new object[8];
 					String[] temp;
-					String components = "";
+					String have = "";
 					Invoke(uct,new object[]{textBox1,""});
 
 					foreach(String s in activeSystems)
@@ -2670,10 +2670,10 @@ namespace GoodGUI
 						}
 
 						temp = getSystemName(s).Split(new char[]{' '});
-						components = getHave(s);
-						if(!components.EndsWith("Found"))
+						have = getHave(s);
+						if(!have.EndsWith("Found"))
 						{
-							temp = components.Split(new char[]{' '});
+							temp = have.Split(new char[]{' '});
 							row[3] = temp[0];
 							if(row[2] != null)
 								row[4] = Convert.ToString(Convert.ToInt32(temp[1]) - ( Convert.ToInt32(temp[0]) + Convert.ToInt32(row[2])));
@@ -2701,9 +2701,9 @@ namespace GoodGUI
 					myConfig.ShowDialog();
 				}
 			}
-			catch(Exception foo)
+			catch(Exception e)
 			{
-				Invoke(uct, new object[]{textBox1, foo.ToString()});
+				Invoke(uct, new object[]{textBox1, e.ToString()});
 			}
 		}
 
@@ -2722,7 +2722,7 @@ namespace GoodGUI
 			String temp = "";
 			String romDir = getRomDir(key);
 			String fileName = getFileName(key);
-			String components = "";
+			String line = "";
 			String placeHolder = fileName.Replace(".exe","");
 
 			if(fileName.StartsWith("Good") == true)
@@ -2739,18 +2739,18 @@ namespace GoodGUI
 			if(System.IO.File.Exists(fileName))
 			{
 				sr = new StreamReader(fileName);
-				components = sr.ReadLine();
+				line = sr.ReadLine();
 				sr.Close();
-				if(components.StartsWith(" You are"))
+				if(line.StartsWith(" You are"))
 				{
-					if(components.IndexOf(")") > 0 && components.IndexOf("(") > 0)
+					if(line.IndexOf(")") > 0 && line.IndexOf("(") > 0)
 					{
-						temp = components.Substring(components.IndexOf("("));
+						temp = line.Substring(line.IndexOf("("));
 						temp = temp.Substring(0,temp.IndexOf(")")+1);
 					}
 					else
 						temp = "UNKNOWN";
-					String[] s = components.Split(new char[]{' '});
+					String[] s = line.Split(new char[]{' '});
 					// Word indexes count the empty entry produced by the leading space: "", "You",
 					// "are", "missing", "50".
 					return s[4] + "$" + temp;
@@ -2768,7 +2768,7 @@ namespace GoodGUI
 			StreamReader sr;
 			String romDir = getRomDir(key);
 			String fileName = getFileName(key);
-			String components = "";
+			String line = "";
 			String placeHolder = fileName.Replace(".exe","");
 
 			if(fileName.StartsWith("Good") == true)
@@ -2785,12 +2785,12 @@ namespace GoodGUI
 			if(System.IO.File.Exists(fileName))
 			{
 				sr = new StreamReader(fileName);
-				components = sr.ReadLine();
+				line = sr.ReadLine();
 				sr.Close();
 
-				if(components.StartsWith(" You"))
+				if(line.StartsWith(" You"))
 				{
-					String[] s = components.Split(new char[]{' '});
+					String[] s = line.Split(new char[]{' '});
 					return (s[3] + " " + s[5]);
 				}
 			}
