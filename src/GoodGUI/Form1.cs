@@ -1859,13 +1859,13 @@ namespace GoodGUI
 					BatchSystem b = new BatchSystem();
 					workingDelegate work = new workingDelegate(working);
 					ArrayList tempAL = new ArrayList(comboBox1.Items.Count);
-					ArrayList Al = new ArrayList();
+					ArrayList extraDirs = new ArrayList();
 					String rom = "";
 					if(batchRB.Checked == true)
 					{
-						// The batch dialog, shown on the window's thread, fills Al with the extra
-						// folders before the loop starts.
-						Invoke(new showBatchDelegate(showBatch), new object[]{Al});
+						// The batch dialog, shown on the window's thread, fills extraDirs with the
+						// extra folders before the loop starts.
+						Invoke(new showBatchDelegate(showBatch), new object[]{extraDirs});
 					}
 					byte sysCount = 0;
 					
@@ -2071,7 +2071,7 @@ namespace GoodGUI
 							}
 						}
 
-						if(batch == true && Al.Count > 0)
+						if(batch == true && extraDirs.Count > 0)
 						{
 							ArrayList alHave = new ArrayList();
 							String have = "";
@@ -2146,7 +2146,7 @@ namespace GoodGUI
 								scanFile = getShortFileName(getFileName(((string)Invoke(gct,new object[]{comboBox1})).Split(new char[]{})[0]))
 									.Replace("Good","").Replace(".exe","Scan.txt");	
 							}
-							for(byte i=0; i < Al.Count; i++)
+							for(byte i=0; i < extraDirs.Count; i++)
 							{
 								// The Stop handler sets the button back to "Go", which is how a
 								// running multi-dir loop learns to stop.
@@ -2154,9 +2154,9 @@ namespace GoodGUI
 									break;
 								// The system's own rom folder has already been processed above, so
 								// it is skipped if also chosen in the dialog.
-								if((string)getRomDir(tempStr[0]) == Al[i].ToString())
+								if((string)getRomDir(tempStr[0]) == extraDirs[i].ToString())
 									continue;
-								myProcessStartInfo.WorkingDirectory = Al[i].ToString();
+								myProcessStartInfo.WorkingDirectory = extraDirs[i].ToString();
 								Invoke(work,new object[]{"start"});
 								myProcess.Start();
 								myProcess.WaitForExit();
@@ -2165,9 +2165,9 @@ namespace GoodGUI
 								if(scanRB.Checked == false && scannewRB.Checked == false)
 								{
 									//open "Goodx.Have.txt if exists in current directory
-									if(File.Exists(((string)Al[i]) + "\\" + have) == true)
+									if(File.Exists(((string)extraDirs[i]) + "\\" + have) == true)
 									{
-										StreamReader sr = new StreamReader(((string)Al[i]) + "\\" + have);
+										StreamReader sr = new StreamReader(((string)extraDirs[i]) + "\\" + have);
 										sr.ReadLine();
 										sr.ReadLine();
 										while(sr.Peek() >= 0)
@@ -2184,23 +2184,23 @@ namespace GoodGUI
 										// Have, Dupes and Miss lists once they have been merged.
 										if(GoodGUI.batch.d == true)
 										{
-											File.Delete(((string)Al[i]) + "\\" + have);
+											File.Delete(((string)extraDirs[i]) + "\\" + have);
 											//remove <sys>Dupes*.txt from dir
-											string[] files = Directory.GetFiles((string)Al[i],have.Replace("Have.txt","Dupes") + "*.txt");
+											string[] files = Directory.GetFiles((string)extraDirs[i],have.Replace("Have.txt","Dupes") + "*.txt");
 											foreach (string f in files)
 											{
 												File.Delete(f);
 											}
 										}
 									}
-									if(File.Exists(((string)Al[i]) + "\\" + miss) == true && GoodGUI.batch.d == true)
+									if(File.Exists(((string)extraDirs[i]) + "\\" + miss) == true && GoodGUI.batch.d == true)
 									{
-										File.Delete(((string)Al[i]) + "\\" + miss);
+										File.Delete(((string)extraDirs[i]) + "\\" + miss);
 									}
 								}
-								else if(File.Exists(((string)Al[i]) + "\\" + scanFile) == true)
+								else if(File.Exists(((string)extraDirs[i]) + "\\" + scanFile) == true)
 								{
-									StreamReader sr = new StreamReader(((string)Al[i]) + "\\" + scanFile);
+									StreamReader sr = new StreamReader(((string)extraDirs[i]) + "\\" + scanFile);
 									// Each extra folder's scan output is appended to the Scan.txt
 									// in the main rom folder.
 									File.AppendAllText(getRomDir(((string)Invoke(gct,new object[]{comboBox1})).Split(new char[]{})[0]) + "\\" + scanFile,
@@ -2208,8 +2208,8 @@ namespace GoodGUI
 									sr.Close();
 									if(GoodGUI.batch.d == true)
 									{
-										if(File.Exists(((string)Al[i]) + "\\" + scanFile) == true)
-											File.Delete(((string)Al[i]) + "\\" + scanFile);
+										if(File.Exists(((string)extraDirs[i]) + "\\" + scanFile) == true)
+											File.Delete(((string)extraDirs[i]) + "\\" + scanFile);
 									}
 								}
 							}
@@ -2271,7 +2271,7 @@ namespace GoodGUI
 									File.Copy(getRomDir(((string)Invoke(gct,new object[]{comboBox1})).Split(new char[]{})[0]) 
 										+ "\\" + scanFile, txtDir + "\\" + scanFile, true);
 							}
-							Al.Clear();
+							extraDirs.Clear();
 						}
 						// sysCount is a byte, so one run handles at most 255 systems.
 						sysCount++;
