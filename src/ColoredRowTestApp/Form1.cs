@@ -26,7 +26,7 @@ namespace ColoredRowTestApp
 		bool sameAsRomDir = false;
 		private bool checkVer;
 		string cfgFile = "";
-		string[] tArr;
+		string[] systemKeys;
 		private System.Windows.Forms.ProgressBar progressBar1;
 		System.Collections.ArrayList activeSystems = new System.Collections.ArrayList();
 		private System.Data.DataTable myTable;
@@ -376,10 +376,10 @@ namespace ColoredRowTestApp
 					d.BeginInvoke(null,null);
 				}
 
-				// The keys are cached in tArr and passed to several tool dialogs later. They are
-				// not refreshed when the ini is reloaded.
-				tArr = getKeys();
-				this.comboBox3.Items.AddRange(tArr);
+				// The keys are cached in systemKeys and passed to several tool dialogs later. They
+				// are not refreshed when the ini is reloaded.
+				systemKeys = getKeys();
+				this.comboBox3.Items.AddRange(systemKeys);
 			}
 			else
 			{
@@ -1285,40 +1285,40 @@ namespace ColoredRowTestApp
 				}
 
 				string[] nameInfo = new string[3];
-				string test;
+				string line;
 				string name = "";
 				int k = 0;
 
 				if (File.Exists("GoodGUI.ini"))
 				{
 					file = new System.IO.StreamReader("GoodGUI.ini");
-					test = "";
+					line = "";
 					while (file.Peek() >= 0)
 					{
-						test = file.ReadLine();
+						line = file.ReadLine();
 						// The order of these tests matters. "Good*.exe" and "Goodinfo.cfg" must be
 						// matched before the generic branch below, which skips any other line
 						// starting with "Good*".
-						if (test.StartsWith("Good*.exe"))
+						if (line.StartsWith("Good*.exe"))
 						{
-							goodExeDir = test.Substring(test.IndexOf("=")+1).Trim();
+							goodExeDir = line.Substring(line.IndexOf("=")+1).Trim();
 						}
 						else 
-							if (test.StartsWith("Load"))
+							if (line.StartsWith("Load"))
 						{
-							loadSum = test.Substring(test.IndexOf("=")+1).Trim();
+							loadSum = line.Substring(line.IndexOf("=")+1).Trim();
 						}
 						else 
-							if (test.StartsWith("Goodinfo.cfg"))
+							if (line.StartsWith("Goodinfo.cfg"))
 						{
-							cfgFile = test.Substring(test.IndexOf("=")+1).Trim();
+							cfgFile = line.Substring(line.IndexOf("=")+1).Trim();
 						}
 						else 
-							if (test.StartsWith("Same"))
+							if (line.StartsWith("Same"))
 						{
 							// Only the exact strings "true" and "True" switch the flag on. Every
 							// other value, such as "TRUE" or "yes", turns it off.
-							if (test.Substring(test.IndexOf("=")+1).Trim() == "true" || test.Substring(test.IndexOf("=")+1).Trim() == "True") 
+							if (line.Substring(line.IndexOf("=")+1).Trim() == "true" || line.Substring(line.IndexOf("=")+1).Trim() == "True") 
 							{
 								sameAsRomDir = true;
 							}
@@ -1328,10 +1328,10 @@ namespace ColoredRowTestApp
 							}
 						}
 						else 
-							if (test.StartsWith("Check"))
+							if (line.StartsWith("Check"))
 						{
-							string[] yp = test.Split('=');
-							if (test.Substring(test.IndexOf("=")+1).Trim() == "true" || test.Substring(test.IndexOf("=")+1).Trim() == "True") 
+							string[] yp = line.Split('=');
+							if (line.Substring(line.IndexOf("=")+1).Trim() == "true" || line.Substring(line.IndexOf("=")+1).Trim() == "True") 
 							{
 								checkVer = true;
 							}
@@ -1341,29 +1341,29 @@ namespace ColoredRowTestApp
 							}
 						}
 						else 
-							if (!test.StartsWith("Good*") && test != "" ) 
+							if (!line.StartsWith("Good*") && line != "" ) 
 						{
 							// k counts the Rom, "[" and File lines seen since the last stored
 							// system. The three lines may come in any order, but a system is
 							// stored only after all three have been read.
-							if (test.StartsWith("Rom"))
+							if (line.StartsWith("Rom"))
 							{
-								nameInfo[1] = test.Substring(test.IndexOf("=")+1).Trim();
+								nameInfo[1] = line.Substring(line.IndexOf("=")+1).Trim();
 								k++;
 							}
-							if (test.StartsWith("[")) 
+							if (line.StartsWith("[")) 
 							{
-								string[] info = test.Split('=');
+								string[] info = line.Split('=');
 								// The key keeps its brackets, for example "[SNES]". The combo
 								// text, the config switch and the convert tooltip all rely on
 								// that.
 								name = info[0].Trim();
-								nameInfo[0] = test.Substring(test.IndexOf("=")+1).Trim();
+								nameInfo[0] = line.Substring(line.IndexOf("=")+1).Trim();
 								k++;
 							}
-							if(test.StartsWith("File"))
+							if(line.StartsWith("File"))
 							{
-								nameInfo[2] = test.Substring(test.IndexOf("=")+1).Trim();
+								nameInfo[2] = line.Substring(line.IndexOf("=")+1).Trim();
 								k++;
 							}
 							// A repeated key makes SortedList.Add throw. The catch below then
@@ -1458,10 +1458,10 @@ namespace ColoredRowTestApp
 				lock(this) 
 				{
 					workingDelegate w = new workingDelegate(working);
-					string[] sny = this.comboBox1.Text.Split(' ');
+					string[] sA = this.comboBox1.Text.Split(' ');
 					// GetProcessesByName takes the name without ".exe". Every process with that
 					// name is killed, not only the one started by this form.
-					Process[] localByName = Process.GetProcessesByName(getFileName(sny[0]).Replace(".exe", ""));
+					Process[] localByName = Process.GetProcessesByName(getFileName(sA[0]).Replace(".exe", ""));
 					foreach (Process myProc in localByName) 
 					{
 						myProc.Kill();
@@ -1470,7 +1470,7 @@ namespace ColoredRowTestApp
 					this.button1.Text = "Go";
 					this.button1.BackColor = Color.LightGreen;
 					this.Invoke(w,new object[]{"stop"});
-					MessageBox.Show(getFileName(sny[0]) + " Stopped Successfully","Status");
+					MessageBox.Show(getFileName(sA[0]) + " Stopped Successfully","Status");
 				}
 			}
 			else
@@ -1542,7 +1542,7 @@ namespace ColoredRowTestApp
 				{
 					workingDelegate w = new workingDelegate(working);
 					updateProgressDelegate upd = new updateProgressDelegate(updateProgress);
-					string[] sny = this.comboBox1.Text.Split(' ');
+					string[] sA = this.comboBox1.Text.Split(' ');
 					string[] nam;
 					int index = this.comboBox1.SelectedIndex;
 					string rDir = "";
@@ -1560,15 +1560,15 @@ namespace ColoredRowTestApp
 
 					// This only warns. Execution continues, and Process.Start then throws into the
 					// catch below.
-					if (!File.Exists(rDir + "\\" + getFileName(sny[0])))
+					if (!File.Exists(rDir + "\\" + getFileName(sA[0])))
 					{
-						MessageBox.Show(rDir + "\\" + getFileName(sny[0]),"Error",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+						MessageBox.Show(rDir + "\\" + getFileName(sA[0]),"Error",MessageBoxButtons.OK,MessageBoxIcon.Stop);
 					}
 					
-					this.myProcessStartInfo = new ProcessStartInfo(rDir + "\\" + getFileName(sny[0]));
+					this.myProcessStartInfo = new ProcessStartInfo(rDir + "\\" + getFileName(sA[0]));
 					// The tool always works inside the rom directory, even when the executable
 					// comes from goodExeDir.
-					this.myProcessStartInfo.WorkingDirectory = getRomDir(sny[0]);
+					this.myProcessStartInfo.WorkingDirectory = getRomDir(sA[0]);
 					this.myProcessStartInfo.Arguments = getArgs();
 					// Redirecting standard output requires UseShellExecute = false.
 					this.myProcessStartInfo.UseShellExecute = false;  
@@ -1579,7 +1579,7 @@ namespace ColoredRowTestApp
 
 					// Only top-level files are counted. This count is the baseline the timer
 					// compares against as rename or move takes files out of the directory.
-					filesToScan = Directory.GetFiles(getRomDir(sny[0])).Length;
+					filesToScan = Directory.GetFiles(getRomDir(sA[0])).Length;
 					this.Invoke(upd,new object[]{filesToScan,this.progressBar1.Value});
 					// Only rename and move take files out of the rom directory, so only they get a
 					// progress timer.
@@ -1664,7 +1664,7 @@ namespace ColoredRowTestApp
 		private string getArgs()
 		{
 			string s = " ";
-			CheckBox e;
+			CheckBox cb;
 			RadioButton r;
 			Panel a;
 			string name = "";
@@ -1730,10 +1730,10 @@ namespace ColoredRowTestApp
 					}
 					else if (c is CheckBox)
 					{
-						e = (CheckBox)c;
-						if (e.Checked) 
+						cb = (CheckBox)c;
+						if (cb.Checked) 
 						{
-							s+= e.Text + " ";
+							s+= cb.Text + " ";
 						}
 					}
 				}
@@ -2608,19 +2608,19 @@ namespace ColoredRowTestApp
 
 		private void menuItem14_Click(object sender, System.EventArgs e)
 		{
-			cfgEdit c = new cfgEdit(cfgFile, this.tArr);
+			cfgEdit c = new cfgEdit(cfgFile, this.systemKeys);
 			c.ShowDialog();
 		}
 
 		private void menuItem15_Click(object sender, System.EventArgs e)
 		{
-			CleanLists c = new CleanLists(this.tArr, this.romDir, sameAsRomDir, goodExeDir, fileName);
+			CleanLists c = new CleanLists(this.systemKeys, this.romDir, sameAsRomDir, goodExeDir, fileName);
 			c.ShowDialog();
 		}
 
 		private void menuItem16_Click(object sender, System.EventArgs e)
 		{
-			DeleteFiles c = new DeleteFiles(this.tArr, this.romDir);
+			DeleteFiles c = new DeleteFiles(this.systemKeys, this.romDir);
 			c.ShowDialog();
 		}
 
