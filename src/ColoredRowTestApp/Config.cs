@@ -10,11 +10,11 @@ namespace ColoredRowTestApp
 	public class Config : System.Windows.Forms.Form
 	{
 		
-		private System.Windows.Forms.Button test;
+		private System.Windows.Forms.Button saveButton;
 		private System.Windows.Forms.Panel mainPanel;
 		private System.Windows.Forms.Label cfgLabel;
 		private System.Windows.Forms.Label RomPathLabel;
-		private System.Windows.Forms.Panel pantest2;
+		private System.Windows.Forms.Panel pathPanel;
 		private System.Windows.Forms.Label GoodLabel;
 		private System.Windows.Forms.TextBox cfgTxt;
 		private System.Windows.Forms.TextBox goodTxt;
@@ -61,36 +61,36 @@ namespace ColoredRowTestApp
 			this.checkBox2.Checked=Convert.ToBoolean(checkVer);
 			this.checkBox1.Checked=Convert.ToBoolean(loadSum);
 
-			ICollection kys = fName.Keys;
+			ICollection keys = fName.Keys;
 			int i = 0;
 			// Vertical step between row panels: each panel is 88 high, so an 8-pixel gap remains.
 			// Row 2 sits at y = 5 + 2*96 = 197.
 			int diff=96;
-			foreach (string y in kys)
+			foreach (string key in keys)
 			{
 				TextBox tb1 = new TextBox();
 				tb1.Location = new System.Drawing.Point(0,0);	
 				tb1.Name = "textBoxOne"+i.ToString();  
 				tb1.Size = new System.Drawing.Size(56, 20);
-				tb1.Text = y;
+				tb1.Text = key;
 
 				TextBox tb2 = new TextBox();
 				tb2.Location = new System.Drawing.Point(88,0);	
 				tb2.Name = "textBoxTwo"+i.ToString();  
 				tb2.Size = new System.Drawing.Size(240, 20);
-				tb2.Text = sName[y].ToString();
+				tb2.Text = sName[key].ToString();
 
 				TextBox tb3 = new TextBox();
 				tb3.Location = new System.Drawing.Point(88,32);	
 				tb3.Name = "textBoxThree"+i.ToString();  
 				tb3.Size = new System.Drawing.Size(240, 20);
-				tb3.Text= rPath[y].ToString();
+				tb3.Text= rPath[key].ToString();
 
 				TextBox tb4 = new TextBox();
 				tb4.Location = new System.Drawing.Point(88,64);	
 				tb4.Name = "textBoxFour"+i.ToString();  
 				tb4.Size = new System.Drawing.Size(240, 20);
-				tb4.Text= fName[y].ToString();
+				tb4.Text= fName[key].ToString();
 
 				Button b = new System.Windows.Forms.Button();
 				// The button's name suffix is the row index, which bArr_Click parses back to find
@@ -157,12 +157,12 @@ namespace ColoredRowTestApp
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(Config));
 			this.mainPanel = new System.Windows.Forms.Panel();
-			this.test = new System.Windows.Forms.Button();
+			this.saveButton = new System.Windows.Forms.Button();
 			this.cfgLabel = new System.Windows.Forms.Label();
 			this.cfgTxt = new System.Windows.Forms.TextBox();
 			this.RomPathLabel = new System.Windows.Forms.Label();
 			this.goodTxt = new System.Windows.Forms.TextBox();
-			this.pantest2 = new System.Windows.Forms.Panel();
+			this.pathPanel = new System.Windows.Forms.Panel();
 			this.comboBox1 = new System.Windows.Forms.ComboBox();
 			this.goodButton = new System.Windows.Forms.Button();
 			this.cfgButton = new System.Windows.Forms.Button();
@@ -171,7 +171,7 @@ namespace ColoredRowTestApp
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.checkBox2 = new System.Windows.Forms.CheckBox();
 			this.checkBox1 = new System.Windows.Forms.CheckBox();
-			this.pantest2.SuspendLayout();
+			this.pathPanel.SuspendLayout();
 			this.panel1.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -188,15 +188,15 @@ namespace ColoredRowTestApp
 			this.mainPanel.Size = new System.Drawing.Size(405, 248);
 			this.mainPanel.TabIndex = 0;
 			// 
-			// test
+			// saveButton
 			// 
-			this.test.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.test.BackColor = System.Drawing.SystemColors.ControlLightLight;
-			this.test.Location = new System.Drawing.Point(480, 424);
-			this.test.Name = "test";
-			this.test.TabIndex = 9;
-			this.test.Text = "Save";
-			this.test.Click += new System.EventHandler(this.test_Click);
+			this.saveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.saveButton.BackColor = System.Drawing.SystemColors.ControlLightLight;
+			this.saveButton.Location = new System.Drawing.Point(480, 424);
+			this.saveButton.Name = "saveButton";
+			this.saveButton.TabIndex = 9;
+			this.saveButton.Text = "Save";
+			this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
 			// 
 			// cfgLabel
 			// 
@@ -230,23 +230,23 @@ namespace ColoredRowTestApp
 			this.goodTxt.TabIndex = 1;
 			this.goodTxt.Text = "";
 			// 
-			// pantest2
+			// pathPanel
 			// 
-			this.pantest2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			this.pathPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.pantest2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.pantest2.Controls.Add(this.comboBox1);
-			this.pantest2.Controls.Add(this.goodButton);
-			this.pantest2.Controls.Add(this.cfgButton);
-			this.pantest2.Controls.Add(this.cfgLabel);
-			this.pantest2.Controls.Add(this.cfgTxt);
-			this.pantest2.Controls.Add(this.RomPathLabel);
-			this.pantest2.Controls.Add(this.goodTxt);
-			this.pantest2.Controls.Add(this.GoodLabel);
-			this.pantest2.Location = new System.Drawing.Point(152, 16);
-			this.pantest2.Name = "pantest2";
-			this.pantest2.Size = new System.Drawing.Size(405, 136);
-			this.pantest2.TabIndex = 10;
+			this.pathPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pathPanel.Controls.Add(this.comboBox1);
+			this.pathPanel.Controls.Add(this.goodButton);
+			this.pathPanel.Controls.Add(this.cfgButton);
+			this.pathPanel.Controls.Add(this.cfgLabel);
+			this.pathPanel.Controls.Add(this.cfgTxt);
+			this.pathPanel.Controls.Add(this.RomPathLabel);
+			this.pathPanel.Controls.Add(this.goodTxt);
+			this.pathPanel.Controls.Add(this.GoodLabel);
+			this.pathPanel.Location = new System.Drawing.Point(152, 16);
+			this.pathPanel.Name = "pathPanel";
+			this.pathPanel.Size = new System.Drawing.Size(405, 136);
+			this.pathPanel.TabIndex = 10;
 			// 
 			// comboBox1
 			// 
@@ -331,14 +331,14 @@ namespace ColoredRowTestApp
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(576, 470);
 			this.Controls.Add(this.panel1);
-			this.Controls.Add(this.test);
+			this.Controls.Add(this.saveButton);
 			this.Controls.Add(this.mainPanel);
-			this.Controls.Add(this.pantest2);
+			this.Controls.Add(this.pathPanel);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = "Config";
 			this.Text = "GoodGUI Config";
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.Config_Closing);
-			this.pantest2.ResumeLayout(false);
+			this.pathPanel.ResumeLayout(false);
 			this.panel1.ResumeLayout(false);
 			this.ResumeLayout(false);
 
@@ -424,7 +424,7 @@ namespace ColoredRowTestApp
 				// line when all six are seen.
 				string[] s = new string[6];
 				int x=0;
-				string filenam = "GoodGUI.ini";
+				string iniFile = "GoodGUI.ini";
 				// Writes to a separate file first so the existing settings file is replaced only
 				// after every line is written.
 				StreamWriter sw = new StreamWriter("GoodGUI_NEW.ini");
@@ -497,12 +497,12 @@ namespace ColoredRowTestApp
 					}
 				}
 				sw.Close();
-				File.Delete(filenam);
+				File.Delete(iniFile);
 				// Waits until the old file is gone before moving the new one into its name, since
 				// File.Move fails when the target exists.
 				do {}
-				while (File.Exists(filenam));
-				File.Move("GoodGUI_NEW.ini",filenam);
+				while (File.Exists(iniFile));
+				File.Move("GoodGUI_NEW.ini",iniFile);
 				// Closing here raises Config_Closing, which saves only when the close did not
 				// come from here.
 				if (!closing)
@@ -517,7 +517,7 @@ namespace ColoredRowTestApp
 			}
 		}
 
-		private void test_Click(object sender, System.EventArgs e)
+		private void saveButton_Click(object sender, System.EventArgs e)
 		{
 			save();
 		}

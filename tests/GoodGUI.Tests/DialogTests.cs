@@ -68,7 +68,7 @@ namespace GoodGUI.Tests
 					}
 				});
 				// Save closes the dialog itself, whichever window has the focus.
-				Click(f, "test_Click");
+				Click(f, "saveButton_Click");
 				Assert.True(Ui.WaitFor(() => ui.Get(() => Ui.Field<ComboBox>(ui.Form, "comboBox1").Items.Count) == 2), string.Join("/", ui.Said));
 				string[] ini = File.ReadAllLines(Path.Combine(Ui.Dir, "GoodGUI.ini"));
 				Assert.Equal(new[] { "Good*.exe Directory=", "Same as Rom Path=true", (v14 ? "txt Directory=" : "Goodinfo.cfg=") + txt, "Check Version At Startup=False", "Load Summary At Startup=False" }, ini.Take(5).ToArray());
