@@ -1461,7 +1461,6 @@ namespace GoodGUI
 			string arg = " ";
 
 			Panel thisP;
-			String panelNames = "";
 
 			CheckBox cb;
 			RadioButton rb;
@@ -1475,8 +1474,7 @@ namespace GoodGUI
 				{
 					thisP = (Panel)c;
 					if(thisP.Name != "panel2" && thisP.Name != "panel8" && thisP.Name != "panel10")
-						PanelList.Add((Panel)c);
-					panelNames += thisP.Name;
+						PanelList.Add(thisP);
 				}
 			}
 
@@ -1710,9 +1708,8 @@ namespace GoodGUI
 						}
 						else if(line.StartsWith("Check") == true)
 						{
-							// The split result is not used here. Only the text after the first '='
-							// decides checkVer, and it must be exactly "true" or "True".
-							s = line.Split(new char[]{'='});
+							// Only the text after the first '=' decides checkVer, and it must be
+							// exactly "true" or "True".
 							if(line.Substring(line.IndexOf("=")+1).Trim() == "true" || 
 								line.Substring(line.IndexOf("=")+1).Trim() == "True" )
 							{
@@ -2154,7 +2151,7 @@ namespace GoodGUI
 									break;
 								// The system's own rom folder has already been processed above, so
 								// it is skipped if also chosen in the dialog.
-								if((string)getRomDir(tempStr[0]) == extraDirs[i].ToString())
+								if(getRomDir(tempStr[0]) == extraDirs[i].ToString())
 									continue;
 								myProcessStartInfo.WorkingDirectory = extraDirs[i].ToString();
 								Invoke(work,new object[]{"start"});
@@ -2232,11 +2229,11 @@ namespace GoodGUI
 									// total at word 6. getHave splits on spaces and reads s[3] and
 									// s[5]. Example: 40 have and 60 still missing gives " You have
 									// 40 of 100 ...".
-									sw.WriteLine(" You have " + alHave.Count.ToString() + " of " + (alHave.Count + missList.Count) + " " + headerRepMiss.ToString());
+									sw.WriteLine(" You have " + alHave.Count.ToString() + " of " + (alHave.Count + missList.Count) + " " + headerRepMiss);
 									sw.WriteLine();
 									foreach(string s in alHave)
 									{
-										sw.WriteLine(s.ToString());
+										sw.WriteLine(s);
 									}
 									sw.Close();
 								}
@@ -2248,11 +2245,11 @@ namespace GoodGUI
 								// getMissing reads the missing count at s[4] of this line, e.g. "
 								// You are missing 60 of 100 ...".
 								sw.WriteLine(" You are missing " + missList.Count.ToString() + " of " +  (alHave.Count+missList.Count) 
-									+ " " + headerRepMiss.ToString());
+									+ " " + headerRepMiss);
 								sw.WriteLine();
 								foreach(string s in missList)
 								{
-									sw.WriteLine(s.ToString());
+									sw.WriteLine(s);
 								}
 								sw.Close();
 
@@ -2658,7 +2655,7 @@ namespace GoodGUI
 						// Miss header.
 						temp = getMissing(s).Split(new char[]{'$'});
 						row[1] = getSystemName(s);
-						if(!temp[0].ToString().EndsWith("Found"))
+						if(!temp[0].EndsWith("Found"))
 						{
 							row[2] = temp[0];
 							row[6] = temp[1];
@@ -2669,7 +2666,6 @@ namespace GoodGUI
 							row[6] = null;
 						}
 
-						temp = getSystemName(s).Split(new char[]{' '});
 						have = getHave(s);
 						if(!have.EndsWith("Found"))
 						{
@@ -2819,7 +2815,6 @@ namespace GoodGUI
 
 				char temp;
 				int b;
-				int len = 1;
 				while(true)
 				{
 					// ReadByte returns -1 at end of stream, which ends the text as an 'S' does.
@@ -2828,7 +2823,6 @@ namespace GoodGUI
 					if(temp == 'S' || b == -1)
 						break;
 					version += temp;
-					len++;
 				}
 				ws.Close();
 				stream.Close();
@@ -2857,8 +2851,7 @@ namespace GoodGUI
 		/// </summary>
 		private void PaintHandler(object o, ref FormatEventArgs e)
 		{
-			FormatEventArgs fArgs = e;
-			fArgs.BackBrush = Brushes.OldLace;
+			e.BackBrush = Brushes.OldLace;
 		}
 
 		private void updateButton(string text, Color c, Button b)
@@ -3049,11 +3042,11 @@ namespace GoodGUI
 				this.Text = "GoodGUI " + versionNumber.ToString();
 
 				// The summary grid is filled at startup only when the ini's Load line is true.
-				if(Convert.ToBoolean(loadSum) == true)
+				if(loadSum == true)
 				{
 					workingDelegate work = new workingDelegate(working);
 
-					loadDataDelegate ld = new loadDataDelegate(loadData);;
+					loadDataDelegate ld = new loadDataDelegate(loadData);
 					Invoke(ld, new object[]{"collection"});
 					Invoke(work, new object[]{"stop"});
 				}
@@ -3131,7 +3124,7 @@ namespace GoodGUI
 		{
 			workingDelegate work = new workingDelegate(working);
 
-			loadDataDelegate ld = new loadDataDelegate(loadData);;
+			loadDataDelegate ld = new loadDataDelegate(loadData);
 			Invoke(ld, new object[]{"collection"});
 			Invoke(work, new object[]{"stop"});
 		}
