@@ -95,7 +95,7 @@ namespace ColoredRowTestApp
 				Button b = new System.Windows.Forms.Button();
 				// The button's name suffix is the row index, which bArr_Click parses back to find
 				// the matching panel and its "textBoxThree" box.
-				b.Name="button"+new string(i.ToString().ToCharArray());
+				b.Name="button"+i.ToString();
 				b.BackColor=System.Drawing.SystemColors.ControlLightLight;
 				b.Location = new System.Drawing.Point(336, 32);	
 				b.Size = new System.Drawing.Size(32, 23);
@@ -354,7 +354,6 @@ namespace ColoredRowTestApp
 		{
 			string bName = ((Button) sender).Name;
 			bName = bName.Replace("button","");
-			int butName = Convert.ToInt32(bName);
 			fb.Description="Select your rom path";
 			if (fb.ShowDialog() == DialogResult.OK)
 			{
@@ -400,7 +399,7 @@ namespace ColoredRowTestApp
 			ofd.Multiselect = false;
 			if (ofd.ShowDialog()==DialogResult.OK)
 			{
-				this.cfgTxt.Text = ofd.FileName.ToString();
+				this.cfgTxt.Text = ofd.FileName;
 			}
 		}
 

@@ -387,8 +387,6 @@ namespace ColoredRowTestApp
 				// application.
 				MessageBox.Show("GoodGUI.ini Not Found\r\nClosing GoodGUI now.","Error",MessageBoxButtons.OK,MessageBoxIcon.Stop);
 			}
-           
-			workingDelegate d1 = new workingDelegate(working);
 		}
 
 		protected override void Dispose( bool disposing )
@@ -1330,7 +1328,6 @@ namespace ColoredRowTestApp
 						else 
 							if (line.StartsWith("Check"))
 						{
-							string[] yp = line.Split('=');
 							if (line.Substring(line.IndexOf("=")+1).Trim() == "true" || line.Substring(line.IndexOf("=")+1).Trim() == "True") 
 							{
 								checkVer = true;
@@ -1667,7 +1664,6 @@ namespace ColoredRowTestApp
 			CheckBox cb;
 			RadioButton r;
 			Panel a;
-			string name = "";
 			ArrayList ar = new ArrayList();
 
 			foreach (Control c in this.panel1.Controls)
@@ -1679,9 +1675,8 @@ namespace ColoredRowTestApp
 					// must come last with its section name.
 					if (a.Name != "panel2" && a.Name != "panel8")
 					{
-						ar.Add(c as Panel);
+						ar.Add(a);
 					}
-					name = name + a.Name;
 				}
 			}
 			foreach (Control c in this.panel2.Controls)
@@ -1775,8 +1770,7 @@ namespace ColoredRowTestApp
 		{
 			// The non-generic SortedList returns null for an unknown key, so ToString throws here.
 			// The same holds for getRomDir and getFileName.
-			string info = this.systemName[key].ToString();
-			return info;
+			return this.systemName[key].ToString();
 		}
 
 		/// <summary>
@@ -1800,8 +1794,7 @@ namespace ColoredRowTestApp
 
 		private string getRomDir(string key)
 		{
-			string info = this.romDir[key].ToString();
-			return info;
+			return this.romDir[key].ToString();
 		}
 
 		private string getRomDirKey(string dir)
@@ -1821,8 +1814,7 @@ namespace ColoredRowTestApp
 
 		public string getFileName(string key)
 		{
-			string info = this.fileName[key].ToString();
-			return info;
+			return this.fileName[key].ToString();
 		}
 
 		private string getFileNameKey(string name)
@@ -2043,11 +2035,11 @@ namespace ColoredRowTestApp
 						MessageBox.Show(name + " Path Not Set","Error",MessageBoxButtons.OK,MessageBoxIcon.Stop);
 					}
 					else
-						if (File.Exists(Environment.SystemDirectory.ToString() + "\\notepad.exe"))
+						if (File.Exists(Environment.SystemDirectory + "\\notepad.exe"))
 					{
 						// For "Miss" with "GoodSNES.exe", the file opened is rDir\SNESMiss.txt.
 						this.myProcess = new System.Diagnostics.Process();
-						this.myProcessStartInfo = new ProcessStartInfo(Environment.SystemDirectory.ToString() + "\\notepad.exe");
+						this.myProcessStartInfo = new ProcessStartInfo(Environment.SystemDirectory + "\\notepad.exe");
                         
 						if (list == "GoodGUI")
 						{
@@ -2136,8 +2128,6 @@ namespace ColoredRowTestApp
 					Object[] values = new Object[8];
 					string have = "";
 					this.textBox1.Text = "";
-					
-					string n = null;
 
 					// The values array is reused for every system. Each branch below assigns
 					// indices 2 to 7 again, so nothing carries over from the previous row.
@@ -2148,7 +2138,7 @@ namespace ColoredRowTestApp
 						values[1] = this.getSystemName(a);
 						// Error strings from getMissing and getHave end in "Found". That ending is
 						// the only signal that no numbers were read.
-						if (!(missAndList[0].ToString().EndsWith("Found")))
+						if (!(missAndList[0].EndsWith("Found")))
 						{
 							values[2] = missAndList[0];
 							values[6] = missAndList[1];
@@ -2156,12 +2146,11 @@ namespace ColoredRowTestApp
 
 						else
 						{
-							this.textBox1.Text += missAndList[0].ToString() + "\r\n";
-							values[2] = n;
-							values[6] = n;
+							this.textBox1.Text += missAndList[0] + "\r\n";
+							values[2] = null;
+							values[6] = null;
 						}
 						
-						string[] s = this.getSystemName(a).Split(' ');
 						have = this.getHave(a);
 
 						if (!have.EndsWith("Found"))
@@ -2177,7 +2166,7 @@ namespace ColoredRowTestApp
 							}
 							else
 							{
-								values[4] = n;
+								values[4] = null;
 							}
 							
 							values[5] = strs[1];
@@ -2185,9 +2174,9 @@ namespace ColoredRowTestApp
 						else
 						{
 							this.textBox1.Text += have + "\r\n";
-							values[3] = n;
-							values[4] = n;
-							values[5] = n;
+							values[3] = null;
+							values[4] = null;
+							values[5] = null;
 						}
 						
 						values[7] = this.getRomDir(a);
@@ -2511,7 +2500,7 @@ namespace ColoredRowTestApp
 				char c;
 				int b;
 				string verString = "";
-				for(int i=1;;i++)
+				while(true)
 				{
 					// The version text is every byte before the first 'S', or before the end of
 					// the stream (ReadByte gives -1). For example, "1.0S" gives "1.0".
