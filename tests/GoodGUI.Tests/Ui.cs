@@ -41,9 +41,8 @@ namespace GoodGUI.Tests
 			var ready = new ManualResetEvent(false);
 			thread = new Thread(() =>
 			{
-				// 0.9's Go writes the output box from its worker thread; when Mono paints the box in
-				// the middle of that, the paint fails. Windows Forms reports such an exception and
-				// goes on; this records it and goes on too.
+				// Windows Forms reports an exception on the window's thread and goes on; this
+				// records it and goes on too.
 				Application.ThreadException += (s, e) => { lock (Said) Said.Add("exception|" + e.Exception.Message); };
 				try
 				{
